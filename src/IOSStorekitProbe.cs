@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty placeholder component with no behaviour.
+/// </summary>
+public class IOSStorekitProbe : MonoBehaviour {
+}
