@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Armor : Equipment {
-	public enum ArmorType { Heavy, Medium, Light }
+	public enum ArmorType { Heavy, Medium, Light, Bare }
 
 	public ArmorData m_armorData;
 	public ArmorAdditionData m_armorAdditionData;

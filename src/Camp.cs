@@ -528,7 +528,7 @@ public class Camp : MonoBehaviour
     }
     private void DecideContinue0_2(SelectDialog.ButtonType buttonSelect){
         // Only Cancel returns to the camp. Any other button starts main chapter 0, section 2.
-        if(buttonSelect == SelectDialog.ButtonType.Cancel){
+        if(buttonSelect == SelectDialog.ButtonType.ButtonTypeLeft){
             OnNPCActionEnd();
         }else{
             m_campSceneMageRef.PlayChapterSection(ChapterCollection.LineType.Main,0,2);
@@ -734,7 +734,7 @@ public class Camp : MonoBehaviour
     private void DecideSwitchToNormalMode(SelectDialog.ButtonType buttonSelect){
         // The camp is unlocked before the choice is applied, for both buttons.
         OnNPCActionEnd();
-        if(buttonSelect == SelectDialog.ButtonType.Cancel){
+        if(buttonSelect == SelectDialog.ButtonType.ButtonTypeLeft){
             SoundSpecific soundSpecific = Hermes.GetSoundSpecific();
             Ekho.PlaySound(soundSpecific.m_closeWindowSE);
         }else{
@@ -749,7 +749,7 @@ public class Camp : MonoBehaviour
     }
     private void DecideSwitchToAdvanceMode(SelectDialog.ButtonType buttonSelect){
         OnNPCActionEnd();
-        if(buttonSelect == SelectDialog.ButtonType.Cancel){
+        if(buttonSelect == SelectDialog.ButtonType.ButtonTypeLeft){
             SoundSpecific soundSpecific = Hermes.GetSoundSpecific();
             Ekho.PlaySound(soundSpecific.m_closeWindowSE);
         }else{

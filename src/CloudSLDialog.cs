@@ -115,7 +115,7 @@ public class CloudSLDialog : MonoBehaviour {
 	}
 	
 	private void OnConfirmUploadDialogSelect(SelectDialog.ButtonType btnType){
-		if(btnType==SelectDialog.ButtonType.No){//No
+		if(btnType==SelectDialog.ButtonType.ButtonTypeLeft){//No
 			Expend();
 		}else{//Yes
 			Notify.ShowWorkingBlocker();

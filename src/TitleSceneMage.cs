@@ -81,7 +81,7 @@ public class TitleSceneMage : SceneMage
         Ekho.PlaySound(soundSpecific.m_closeWindowSE);
 
         // The left button is "No" and keeps the game running. Any other button quits.
-        if (btnType == SelectDialog.ButtonType.Left)
+        if (btnType == SelectDialog.ButtonType.ButtonTypeLeft)
         {
             //stay in game
         }

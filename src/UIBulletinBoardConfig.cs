@@ -270,9 +270,9 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 		Ekho.PlaySound(soundEkhoData.m_closeWindowSE);
 		
 		switch(buttonType){
-		case SelectDialog.ButtonType.No:{
+		case SelectDialog.ButtonType.ButtonTypeLeft:{
 			}break;
-		case SelectDialog.ButtonType.Yes:{
+		case SelectDialog.ButtonType.ButtonTypeRight:{
 				//logout
 				if(LorratoFBUser.Logout()){
 
@@ -442,9 +442,9 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 	private void OnDeleteSaveSelected(SelectDialog.ButtonType buttonType)
 	{
 		switch(buttonType){
-		case SelectDialog.ButtonType.No:{
+		case SelectDialog.ButtonType.ButtonTypeLeft:{
 			}break;
-		case SelectDialog.ButtonType.Yes:{
+		case SelectDialog.ButtonType.ButtonTypeRight:{
 				//delete
 				m_stRef.RestoreDefault();
 				

@@ -19,7 +19,7 @@ public class UIMapSectionNode : MonoBehaviour
 	public GameObject m_flag;
 	bool m_showFlag;
 	
-	public UIShadowedTextMesh m_levelText;
+	public UIShadowTextMesh m_levelText;
 	
 	public UIRank m_rank;
 	

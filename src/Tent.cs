@@ -1,0 +1,8 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Tent : MonoBehaviour
+{
+
+}
+

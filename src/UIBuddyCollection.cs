@@ -1,0 +1,11 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class UIBuddyCollection : MonoBehaviour
+{
+    public void Show(Camp.OnUICloseDelegate onUICloseDelegate)
+    {
+        throw new System.NotImplementedException();
+    }
+}
+

@@ -1,0 +1,11 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class UnitDefaultAIBuilder
+{
+    public enum UnitAIType
+    {
+        Attacker
+    }
+}
+

@@ -1,0 +1,13 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public struct Ray
+    {
+
+    }
+}
+

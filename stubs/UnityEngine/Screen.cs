@@ -1,0 +1,17 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width { get; set; }
+
+        public static int height { get; set; }
+
+        public static int sleepTimeout { get; set; }
+    }
+}
+
