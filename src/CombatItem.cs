@@ -1,16 +1,25 @@
-using UnityEngine;
-using System.Collections.Generic;
-
+/// <summary>
+/// The food carried into battle (sushi). Casting it lets the level director feed the party.
+/// </summary>
 public class CombatItem
 {
+    private LevelDirector m_levelDirector;
+
+    public CombatItem(LevelDirector levelDirector)
+    {
+        m_levelDirector = levelDirector;
+    }
+
+    /// <summary>
+    /// The food's item id; the button sprites and the shop icon are named after it.
+    /// </summary>
     public string ID()
     {
-        throw new System.NotImplementedException();
+        return "00900000";
     }
 
     public void Cast()
     {
-        throw new System.NotImplementedException();
+        m_levelDirector.UseCombatItem();
     }
 }
-

@@ -1,28 +1,60 @@
 using UnityEngine;
 using System.Collections.Generic;
 
+/// <summary>
+/// The loading screen GameWiz shows over a scene switch: "loading" until the new scene is ready, then
+/// a continue button that hands control back to GameWiz.
+/// </summary>
 public class Loading : MonoBehaviour
 {
+    public GameObject m_loadingHint;
+    public GameObject m_continueButton;
+
+    private OnContinueButtonDelegate m_onContinueButtonDelegate = null;
+    private bool m_loadReady = false;
+
+    /// <summary>
+    /// Puts the screen in front of the camera that draws it.
+    /// </summary>
     public void AdjustWithCamera(Camera cam)
     {
-        throw new System.NotImplementedException();
+        transform.position = cam.transform.position + new Vector3(0, 0, 10);
     }
 
     public void Show(Loading.OnContinueButtonDelegate onContinueButtonDelegate)
     {
-        throw new System.NotImplementedException();
+        m_onContinueButtonDelegate = onContinueButtonDelegate;
+        m_loadReady = false;
+        m_loadingHint.SetActive(true);
+        m_continueButton.SetActive(false);
+        GetComponent<Animation>().Play("LoadingShow");
     }
 
     public void DisplayLoadReady()
     {
-        throw new System.NotImplementedException();
+        m_loadReady = true;
+        m_loadingHint.SetActive(false);
+        m_continueButton.SetActive(true);
     }
 
     public void Hide()
     {
-        throw new System.NotImplementedException();
+        m_loadReady = false;
+        m_continueButton.SetActive(false);
+        GetComponent<Animation>().Play("LoadingHide");
+    }
+
+    /// <summary>
+    /// Taken once, and only after DisplayLoadReady.
+    /// </summary>
+    private void OnContinueButton()
+    {
+        if (m_loadReady)
+        {
+            m_loadReady = false;
+            m_onContinueButtonDelegate();
+        }
     }
 
     public delegate void OnContinueButtonDelegate();
 }
-

@@ -1,15 +1,19 @@
 using UnityEngine;
-using System.Collections.Generic;
+using System.Xml.Serialization;
 
+/// <summary>
+/// One line of a camp talk, said by the player or by the NPC talked to.
+/// </summary>
 public class NPCLine
 {
-    public NPCLine.Speaker m_speaker;
+    [XmlAttribute("s")]
+    public NPCLine.Speaker m_speaker = NPCLine.Speaker.NPC;
 
+    [XmlText]
     public string m_line;
 
     public enum Speaker
     {
-        Player
+        Player, NPC
     }
 }
-

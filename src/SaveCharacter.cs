@@ -1,40 +1,57 @@
 using UnityEngine;
 using System.Collections.Generic;
 
+/// <summary>
+/// One character the player has: experience, unspent skill levels and the equipped items (an empty
+/// ID is an empty slot).
+/// </summary>
 public class SaveCharacter
 {
-    public string m_unitID;
+    public string m_unitID = string.Empty;
 
-    public int m_experience;
+    public int m_experience = 0;
+
+    public int m_unspentSkillLevel = 0;
+
+    public string m_weaponID = string.Empty;
+
+    public string m_weaponAdditionID = string.Empty;
+
+    public string m_armorID = string.Empty;
+
+    public string m_armorAdditionID = string.Empty;
+
+    public string m_trinketID = string.Empty;
+
+    public string m_trinketAdditionID = string.Empty;
 
     public string WeaponID()
     {
-        throw new System.NotImplementedException();
+        return m_weaponID;
     }
 
     public string WeaponAdditionID()
     {
-        throw new System.NotImplementedException();
+        return m_weaponAdditionID;
     }
 
     public string ArmorID()
     {
-        throw new System.NotImplementedException();
+        return m_armorID;
     }
 
     public string ArmorAdditionID()
     {
-        throw new System.NotImplementedException();
+        return m_armorAdditionID;
     }
 
     public string TrinketID()
     {
-        throw new System.NotImplementedException();
+        return m_trinketID;
     }
 
     public string TrinketAdditionID()
     {
-        throw new System.NotImplementedException();
+        return m_trinketAdditionID;
     }
 }
-

@@ -1,11 +1,10 @@
 using UnityEngine;
-using System.Collections.Generic;
 
-public class UIBuddyCollection : MonoBehaviour
+public class UIBuddyCollection : UICampPanel
 {
     public void Show(Camp.OnUICloseDelegate onUICloseDelegate)
     {
-        throw new System.NotImplementedException();
+        OpenBody(ResourcePath.BuddyCollectionBodyObject, onUICloseDelegate);
+        m_bodyObject.GetComponent<UIBuddyCollectionBody>().Show(OnBodyClose);
     }
 }
-

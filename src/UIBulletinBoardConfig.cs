@@ -4,6 +4,8 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 
 	//Body
 	public tk2dSprite m_chekboxBtn;
+	public tk2dSprite m_bgmMuteBtn;
+	public tk2dSprite m_seMuteBtn;
 
 	public UILabel	m_showBattleHealthbarText;
 
@@ -59,6 +61,8 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 			m_chekboxBtn.SetSprite("checkbox_b");
 		else
 			m_chekboxBtn.SetSprite("checkbox_a");
+		m_bgmMuteBtn.SetSprite(Ekho.GetBGMMute() ? "checkbox_b" : "checkbox_a");
+		m_seMuteBtn.SetSprite(Ekho.GetSEMute() ? "checkbox_b" : "checkbox_a");
 
 		//Config
 		//. DisplayHealthbar_InBattle
@@ -128,8 +132,7 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 
 			//hide purchase menu
 			m_unluckStoryMode.SetActive(false);
-			// The restore button stays hidden in both branches, so OnRestoreUnlockHistoryBtn is
-			// never reachable from this panel as shown.
+			// The restore button shows only while the story levels are locked.
 			m_retoreUnluckHistory.SetActive(false);
 			
 			//display unlock status
@@ -152,7 +155,7 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 
 			//enable purchase menu
 			m_unluckStoryMode.SetActive(true);
-			m_retoreUnluckHistory.SetActive(false);
+			m_retoreUnluckHistory.SetActive(true);
 
 			//non-display unlock text
 			m_unlockStatusLabel.gameObject.SetActive(false);
@@ -316,6 +319,21 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 			m_stRef.SaveConfig();
 			m_chekboxBtn.SetSprite("checkbox_b");
 		}
+	}
+
+	/// <summary>
+	/// Mute switches; Ekho keeps them in PlayerPrefs.
+	/// </summary>
+	void OnBGMMuteBtn()
+	{
+		Ekho.SetBGMMute(!Ekho.GetBGMMute());
+		m_bgmMuteBtn.SetSprite(Ekho.GetBGMMute() ? "checkbox_b" : "checkbox_a");
+	}
+
+	void OnSEMuteBtn()
+	{
+		Ekho.SetSEMute(!Ekho.GetSEMute());
+		m_seMuteBtn.SetSprite(Ekho.GetSEMute() ? "checkbox_b" : "checkbox_a");
 	}
 
 	void OnDeleteSaveBtn()

@@ -1,11 +1,10 @@
 using UnityEngine;
-using System.Collections.Generic;
 
-public class UIFormation : MonoBehaviour
+public class UIFormation : UICampPanel
 {
     public void Show(Camp.OnUICloseDelegate onUICloseDelegate)
     {
-        throw new System.NotImplementedException();
+        OpenBody(ResourcePath.TeamFormationBodyObject, onUICloseDelegate);
+        m_bodyObject.GetComponent<UIFormationBody>().Show(OnBodyClose);
     }
 }
-

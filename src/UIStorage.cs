@@ -1,11 +1,10 @@
 using UnityEngine;
-using System.Collections.Generic;
 
-public class UIStorage : MonoBehaviour
+public class UIStorage : UICampPanel
 {
     public void Show(Camp.OnUICloseDelegate onUICloseDelegate)
     {
-        throw new System.NotImplementedException();
+        OpenBody(ResourcePath.StorageBodyObject, onUICloseDelegate);
+        m_bodyObject.GetComponent<UIStorageBody>().Show(OnBodyClose);
     }
 }
-

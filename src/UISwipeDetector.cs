@@ -1,13 +1,40 @@
 using UnityEngine;
-using System.Collections.Generic;
 
+/// <summary>
+/// Reports a right swipe over its collider: NGUI sends OnPress when the touch goes down and when it
+/// is released, and the pointer's move in between is the swipe.
+/// </summary>
 public class UISwipeDetector : MonoBehaviour
 {
-    public void SetOnSwipeRightDelegate(UISwipeDetector.OnSwipeDelegate onSwipeRightDelegate)
+    public delegate void OnSwipeDelegate();
+
+    /// <summary>
+    /// Horizontal move, in screen pixels, that counts as a swipe.
+    /// </summary>
+    public float m_minSwipeDistance = 50.0f;
+
+    private OnSwipeDelegate m_onSwipeRightDelegate;
+    private Vector3 m_pressPosition;
+
+    public void SetOnSwipeRightDelegate(OnSwipeDelegate onSwipeRightDelegate)
     {
-        throw new System.NotImplementedException();
+        m_onSwipeRightDelegate = onSwipeRightDelegate;
     }
 
-    public delegate void OnSwipeDelegate();
-}
+    private void OnPress(bool isPressed)
+    {
+        if (isPressed)
+        {
+            m_pressPosition = Input.mousePosition;
+            return;
+        }
 
+        // A mostly sideways move to the right; a mostly vertical one is a scroll, not a swipe.
+        float dx = Input.mousePosition.x - m_pressPosition.x;
+        float dy = Input.mousePosition.y - m_pressPosition.y;
+        if (dx >= m_minSwipeDistance && System.Math.Abs(dy) < dx && m_onSwipeRightDelegate != null)
+        {
+            m_onSwipeRightDelegate();
+        }
+    }
+}

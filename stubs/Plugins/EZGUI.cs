@@ -1,15 +1,12 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
+// Stand-in for EZ GUI (Above and Beyond Software): only EZScreenPlacement.PositionOnScreen.
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 public class EZScreenPlacement : MonoBehaviour
 {
+    /// <summary>
+    /// EZ GUI moves the object to its screen anchor; there is no screen layout here, so nothing moves.
+    /// </summary>
     public void PositionOnScreen()
     {
-        throw new System.NotImplementedException();
     }
 }
-

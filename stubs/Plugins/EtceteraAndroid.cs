@@ -1,20 +1,13 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-using UnityEngine;
-using Object = UnityEngine.Object;
-
+// Stand-in for Prime31 Etcetera for Android: only the inline web view, which prints its address.
 public static class EtceteraAndroid
 {
     public static void inlineWebViewShow(string url, int x, int y, int width, int height)
     {
-        throw new System.NotImplementedException();
+        System.Console.WriteLine("[webview] " + url + " " + x + "," + y + " " + width + "x" + height);
     }
 
     public static void inlineWebViewClose()
     {
-        throw new System.NotImplementedException();
+        System.Console.WriteLine("[webview] closed");
     }
 }
-

@@ -1,18 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-using UnityEngine;
-using Object = UnityEngine.Object;
+// Stand-in for Prime31.Json (MiniJSON based): only encode, done with System.Text.Json.
+using System.Text.Json;
 
 namespace Prime31
 {
     public static class Json
     {
+        static readonly JsonSerializerOptions s_options = new JsonSerializerOptions { IncludeFields = true };
+
         public static string encode(object obj)
         {
-            throw new System.NotImplementedException();
+            return JsonSerializer.Serialize(obj, s_options);
         }
     }
 }
-

@@ -1,35 +1,86 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
+// Stand-in for NGUI (Tasharen): only the members the game calls. There is no drawing here: a
+// label keeps its text and colour, and the tween changes the label's alpha over time.
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 public class UILabel : MonoBehaviour
 {
     public string text { get; set; }
 
-    public Color color { get; set; }
+    public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
+
+    public override string Describe()
+    {
+        return Quoted("text", text);
+    }
 }
 
 public static class NGUITools
 {
+    /// <summary>
+    /// Sends the message to every active object, each root passing it down its hierarchy.
+    /// </summary>
     public static void Broadcast(string funcName)
     {
-        throw new System.NotImplementedException();
+        foreach (Transform t in Object.FindObjectsOfType(typeof(Transform)))
+        {
+            if (t.parent == null)
+            {
+                t.gameObject.BroadcastMessage(funcName);
+            }
+        }
     }
 
     public static GameObject AddChild(GameObject parent)
     {
-        throw new System.NotImplementedException();
+        GameObject go = new GameObject();
+        if (parent != null)
+        {
+            go.transform.parent = parent.transform;
+            go.transform.localPosition = new Vector3(0f, 0f, 0f);
+        }
+        return go;
     }
 }
 
+/// <summary>
+/// Fades the alpha of the UILabel on its object from its current value to the target.
+/// </summary>
 public class TweenAlpha : MonoBehaviour
 {
+    public float from;
+    public float to;
+    public float duration;
+    float m_elapsed;
+
     public static TweenAlpha Begin(GameObject go, float duration, float alpha)
     {
-        throw new System.NotImplementedException();
+        TweenAlpha tween = go.GetComponent<TweenAlpha>();
+        if (tween == null)
+        {
+            tween = go.AddComponent<TweenAlpha>();
+        }
+        UILabel label = go.GetComponent<UILabel>();
+        tween.from = label != null ? label.color.a : 1f;
+        tween.to = alpha;
+        tween.duration = duration;
+        tween.m_elapsed = 0f;
+        tween.enabled = true;
+        return tween;
+    }
+
+    void Update()
+    {
+        m_elapsed += Time.deltaTime;
+        float t = duration > 0f ? System.Math.Min(m_elapsed / duration, 1f) : 1f;
+        UILabel label = GetComponent<UILabel>();
+        if (label != null)
+        {
+            Color c = label.color;
+            label.color = new Color(c.r, c.g, c.b, from + (to - from) * t);
+        }
+        if (t >= 1f)
+        {
+            enabled = false;
+        }
     }
 }
-

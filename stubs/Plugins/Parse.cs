@@ -1,67 +1,176 @@
+// Stand-in for the Parse Unity SDK: a local object store in a folder (environment variable
+// PARSE_DIR, else cloud/ under the working folder). An object is the file <dir>/<className>/<id>
+// (tab-separated lines: "updatedAt time", then "key file url" or "key text value"); a ParseFile is
+// <dir>/files/<generated name>. Tasks complete at once.
 using System;
-using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
-using UnityEngine;
-using Object = UnityEngine.Object;
 
 namespace Parse
 {
     public class ParseObject
     {
+        const string IdChars = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
+
+        readonly string m_className;
+        readonly Dictionary<string, object> m_values = new Dictionary<string, object>();
+
+        internal static string Folder
+        {
+            get { return Path.GetFullPath(Environment.GetEnvironmentVariable("PARSE_DIR") ?? "cloud"); }
+        }
+
+        /// <summary>
+        /// The game chains each task it keeps with ContinueWith (run on the thread pool, as in Unity)
+        /// and polls it from later frames. Frames here take no wall time, so the next frame waits
+        /// (at most 2 s) for that continuation, as a real frame's length would let it finish.
+        /// </summary>
+        internal static T AwaitContinuation<T>(T task)
+        {
+            long done = ThreadPool.CompletedWorkItemCount + ThreadPool.PendingWorkItemCount + 1;
+            Prime31.Prime31Reports.Post(() =>
+            {
+                Stopwatch watch = Stopwatch.StartNew();
+                while (ThreadPool.CompletedWorkItemCount < done && watch.ElapsedMilliseconds < 2000)
+                {
+                    Thread.Sleep(1);
+                }
+            });
+            return task;
+        }
+
         public ParseObject(string className)
         {
-            throw new System.NotImplementedException();
+            m_className = className;
         }
 
         public static ParseQuery<ParseObject> GetQuery(string className)
         {
-            throw new System.NotImplementedException();
+            return new ParseQuery<ParseObject>(className);
         }
 
-        public object this[string key] { set { throw new System.NotImplementedException(); } }
+        public object this[string key] { set { m_values[key] = value; } }
 
         public T Get<T>(string key)
         {
-            throw new System.NotImplementedException();
+            return (T)m_values[key];
+        }
+
+        public string ObjectId { get; private set; }
+
+        public DateTime? UpdatedAt { get; private set; }
+
+        static string PathOf(string className, string objectId)
+        {
+            return Path.Combine(Folder, className, objectId);
         }
 
         public Task SaveAsync()
         {
-            throw new System.NotImplementedException();
+            if (ObjectId == null)
+            {
+                char[] id = new char[10];
+                for (int i = 0; i < id.Length; i++)
+                {
+                    id[i] = IdChars[System.Random.Shared.Next(IdChars.Length)];
+                }
+                ObjectId = new string(id);
+            }
+            UpdatedAt = DateTime.UtcNow;
+            List<string> lines = new List<string> { "updatedAt\t" + UpdatedAt.Value.ToString("o") };
+            foreach (KeyValuePair<string, object> pair in m_values)
+            {
+                ParseFile file = pair.Value as ParseFile;
+                lines.Add(pair.Key + (file != null ? "\tfile\t" + file.Url : "\ttext\t" + pair.Value));
+            }
+            Directory.CreateDirectory(Path.Combine(Folder, m_className));
+            File.WriteAllLines(PathOf(m_className, ObjectId), lines);
+            return AwaitContinuation(Task.CompletedTask);
         }
 
         public Task DeleteAsync()
         {
-            throw new System.NotImplementedException();
+            File.Delete(PathOf(m_className, ObjectId));
+            return Task.CompletedTask;
         }
 
-        public string ObjectId { get; set; }
-
-        public DateTime? UpdatedAt { get; set; }
+        /// <summary>
+        /// The stored object, or null when there is none with that id.
+        /// </summary>
+        internal static ParseObject Load(string className, string objectId)
+        {
+            string path = PathOf(className, objectId);
+            if (!File.Exists(path))
+            {
+                return null;
+            }
+            ParseObject obj = new ParseObject(className) { ObjectId = objectId };
+            foreach (string line in File.ReadAllLines(path))
+            {
+                string[] fields = line.Split('\t');
+                if (fields[0] == "updatedAt")
+                {
+                    obj.UpdatedAt = DateTime.Parse(fields[1], CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+                }
+                else
+                {
+                    obj[fields[0]] = fields[1] == "file" ? (object)new ParseFile(new Uri(fields[2])) : fields[2];
+                }
+            }
+            return obj;
+        }
     }
 
     public class ParseQuery<T> where T : ParseObject
     {
+        readonly string m_className;
+
+        internal ParseQuery(string className)
+        {
+            m_className = className;
+        }
+
         public Task<T> GetAsync(string objectId)
         {
-            throw new System.NotImplementedException();
+            ParseObject obj = ParseObject.Load(m_className, objectId);
+            if (obj == null)
+            {
+                return ParseObject.AwaitContinuation(Task.FromException<T>(new Exception("No " + m_className + " object with id " + objectId)));
+            }
+            return ParseObject.AwaitContinuation(Task.FromResult((T)obj));
         }
     }
 
     public class ParseFile
     {
+        readonly string m_name;
+        readonly byte[] m_data;
+
         public ParseFile(string name, byte[] data)
         {
-            throw new System.NotImplementedException();
+            m_name = name;
+            m_data = data;
+        }
+
+        internal ParseFile(Uri url)
+        {
+            Url = url;
         }
 
         public Task SaveAsync()
         {
-            throw new System.NotImplementedException();
+            string folder = Path.Combine(ParseObject.Folder, "files");
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, Guid.NewGuid().ToString("N") + "-" + m_name);
+            File.WriteAllBytes(path, m_data);
+            Url = new Uri(path);
+            return Task.CompletedTask;
         }
 
-        public Uri Url { get; set; }
+        public Uri Url { get; private set; }
     }
 }
-

@@ -1,30 +1,101 @@
+// Stand-in for iTween (Bob Berkebile): only Hash, ValueTo and AudioTo, all with linear easing
+// over scaled game time. A tween is an iTween component on the target that removes itself when done.
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 public class iTween : MonoBehaviour
 {
-    public static Hashtable Hash(params object[] args)
-    {
-        throw new System.NotImplementedException();
-    }
-
-    public static void ValueTo(GameObject target, Hashtable args)
-    {
-        throw new System.NotImplementedException();
-    }
-
-    public static void AudioTo(GameObject target, Hashtable args)
-    {
-        throw new System.NotImplementedException();
-    }
-
     public enum EaseType
     {
         linear
     }
-}
 
+    Hashtable m_args;
+    float m_from;
+    float m_to;
+    float m_time;
+    float m_elapsed;
+    AudioSource m_audioSource;
+
+    public static Hashtable Hash(params object[] args)
+    {
+        Hashtable hash = new Hashtable();
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            hash[args[i]] = args[i + 1];
+        }
+        return hash;
+    }
+
+    static float GetFloat(Hashtable args, string key, float defaultValue)
+    {
+        return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : defaultValue;
+    }
+
+    static iTween Launch(GameObject target, Hashtable args, float from, float to)
+    {
+        iTween tween = target.AddComponent<iTween>();
+        tween.m_args = args;
+        tween.m_from = from;
+        tween.m_to = to;
+        tween.m_time = GetFloat(args, "time", 1f);
+        return tween;
+    }
+
+    /// <summary>
+    /// Each frame sends "onupdate" with the value between "from" and "to" to "onupdatetarget".
+    /// </summary>
+    public static void ValueTo(GameObject target, Hashtable args)
+    {
+        Launch(target, args, GetFloat(args, "from", 0f), GetFloat(args, "to", 0f));
+    }
+
+    /// <summary>
+    /// Moves the volume of "audiosource" (else the target's AudioSource) to "volume".
+    /// </summary>
+    public static void AudioTo(GameObject target, Hashtable args)
+    {
+        AudioSource source = args["audiosource"] as AudioSource;
+        if (source == null)
+        {
+            source = target.GetComponent<AudioSource>();
+        }
+        Launch(target, args, source.volume, GetFloat(args, "volume", source.volume)).m_audioSource = source;
+    }
+
+    void Send(string messageKey, string targetKey, object value)
+    {
+        string message = m_args[messageKey] as string;
+        if (message == null)
+        {
+            return;
+        }
+        GameObject target = m_args[targetKey] as GameObject;
+        if (target == null)
+        {
+            target = gameObject;
+        }
+        target.SendMessage(message, value);
+    }
+
+    void Update()
+    {
+        m_elapsed += Time.deltaTime;
+        float t = m_time > 0f ? Math.Min(m_elapsed / m_time, 1f) : 1f;
+        float value = m_from + (m_to - m_from) * t;
+        if (m_audioSource != null)
+        {
+            m_audioSource.volume = value;
+        }
+        else
+        {
+            Send("onupdate", "onupdatetarget", value);
+        }
+        if (t >= 1f)
+        {
+            Destroy(this);
+            Send("oncomplete", "oncompletetarget", null);
+        }
+    }
+}

@@ -1,29 +1,42 @@
+// Stand-in for 2D Toolkit (tk2d, Unikron): only the members the game calls. There are no meshes
+// or sprite atlases here: sprites keep their sprite name, colour and scale, animators the clip
+// they play, text meshes their text, and a collection is a plain object with the asked name.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
 public class tk2dBaseSprite : MonoBehaviour
 {
-    public Color color { get; set; }
+    string m_spriteName;
+    tk2dSpriteCollectionData m_collection;
 
-    public Vector3 scale { get; set; }
+    public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
+
+    public Vector3 scale { get; set; } = new Vector3(1f, 1f, 1f);
 
     public bool SetSprite(string spriteName)
     {
-        throw new System.NotImplementedException();
+        m_spriteName = spriteName;
+        Build();
+        return true;
     }
 
     public bool SetSprite(tk2dSpriteCollectionData newCollection, string spriteName)
     {
-        throw new System.NotImplementedException();
+        m_collection = newCollection;
+        return SetSprite(spriteName);
     }
 
+    /// <summary>
+    /// tk2d rebuilds the sprite's mesh here; there is no mesh to build.
+    /// </summary>
     public virtual void Build()
     {
-        throw new System.NotImplementedException();
+    }
+
+    public override string Describe()
+    {
+        return m_spriteName == null ? null : "sprite=" + m_spriteName;
     }
 }
 
@@ -34,9 +47,20 @@ public class tk2dSprite : tk2dBaseSprite
 
 public class tk2dAnimatedSprite : tk2dSprite
 {
+    string m_clip;
+
+    /// <summary>
+    /// Plays the sprite's default clip.
+    /// </summary>
     public void Play()
     {
-        throw new System.NotImplementedException();
+        m_clip = "default";
+    }
+
+    public override string Describe()
+    {
+        string sprite = base.Describe();
+        return m_clip == null ? sprite : (sprite == null ? "" : sprite + " ") + "anim=" + m_clip;
     }
 }
 
@@ -49,9 +73,16 @@ public class tk2dClippedSprite : tk2dBaseSprite
 
 public class tk2dSpriteAnimator : MonoBehaviour
 {
+    string m_clip;
+
     public void Play(string name)
     {
-        throw new System.NotImplementedException();
+        m_clip = name;
+    }
+
+    public override string Describe()
+    {
+        return m_clip == null ? null : "anim=" + m_clip;
     }
 }
 
@@ -59,13 +90,20 @@ public class tk2dTextMesh : MonoBehaviour
 {
     public string text { get; set; }
 
-    public Color color { get; set; }
+    public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
 
-    public Color color2 { get; set; }
+    public Color color2 { get; set; } = new Color(1f, 1f, 1f, 1f);
 
+    /// <summary>
+    /// tk2d rebuilds the text mesh from text and colours here; there is no mesh to build.
+    /// </summary>
     public void Commit()
     {
-        throw new System.NotImplementedException();
+    }
+
+    public override string Describe()
+    {
+        return Quoted("text", text);
     }
 }
 
@@ -75,9 +113,12 @@ public class tk2dButton : MonoBehaviour
 
     public string buttonDownSprite;
 
+    /// <summary>
+    /// tk2d looks the sprite names up in the sprite collection for the press states; there is no
+    /// collection to look them up in, and the names stay in the fields.
+    /// </summary>
     public void UpdateSpriteIds()
     {
-        throw new System.NotImplementedException();
     }
 }
 
@@ -90,7 +131,8 @@ public static class tk2dSystem
 {
     public static T LoadResourceByName<T>(string name) where T : Object
     {
-        throw new System.NotImplementedException();
+        T resource = (T)Activator.CreateInstance(typeof(T));
+        resource.name = name;
+        return resource;
     }
 }
-

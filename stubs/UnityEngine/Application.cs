@@ -1,42 +1,56 @@
+// Stands in for Unity's Application: scene loading, quitting, URLs and folders.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
+using System.IO;
 
 namespace UnityEngine
 {
     public static class Application
     {
-        public static void OpenURL(string url)
-        {
-            throw new System.NotImplementedException();
-        }
+        private static string s_persistentDataPath;
 
         public static int targetFrameRate { get; set; }
 
-        public static bool CanStreamedLevelBeLoaded(string levelName)
+        public static void OpenURL(string url)
         {
-            throw new System.NotImplementedException();
+            Console.Out.WriteLine("[url] " + url);
         }
 
+        public static bool CanStreamedLevelBeLoaded(string levelName)
+        {
+            return File.Exists(Engine.ScenePath(levelName));
+        }
+
+        /// <summary>At the end of the frame, as in Unity.</summary>
         public static void LoadLevel(string name)
         {
-            throw new System.NotImplementedException();
+            Engine.QueueLoad(name, false);
         }
 
         public static void LoadLevelAdditive(string name)
         {
-            throw new System.NotImplementedException();
+            Engine.QueueLoad(name, true);
         }
 
         public static void Quit()
         {
-            throw new System.NotImplementedException();
+            Engine.QueueQuit();
         }
 
-        public static string persistentDataPath { get; set; }
+        /// <summary>The folder in GAME_DATA_DIR, else save/ under the working folder.</summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                if (s_persistentDataPath == null)
+                {
+                    string dir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+                    s_persistentDataPath = string.IsNullOrEmpty(dir) ? Path.Combine(Directory.GetCurrentDirectory(), "save") : dir;
+                    Directory.CreateDirectory(s_persistentDataPath);
+                }
+                return s_persistentDataPath;
+            }
+        }
 
-        public static string dataPath { get; set; }
+        public static string dataPath { get { return Engine.RootFolder; } }
     }
 }
-

@@ -1,13 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's AudioRolloffMode.
 namespace UnityEngine
 {
     public enum AudioRolloffMode
     {
-        Linear
+        Logarithmic,
+        Linear,
+        Custom
     }
 }
-

@@ -1,66 +1,74 @@
+// Stands in for Unity's AudioSource: a sound played prints `[audio] <clip>` unless the source is muted.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
     public sealed class AudioSource : Behaviour
     {
+        [NonSerialized] private bool m_playing;
+        [NonSerialized] private double m_end;
+
         public bool loop { get; set; }
 
-        public int priority { get; set; }
+        public int priority { get; set; } = 128;
 
         public bool mute { get; set; }
 
-        public float volume { get; set; }
+        public float volume { get; set; } = 1f;
 
-        public float pitch { get; set; }
+        public float pitch { get; set; } = 1f;
 
         public AudioClip clip { get; set; }
 
-        public bool isPlaying { get; set; }
-
-        public float maxDistance { get; set; }
+        public float maxDistance { get; set; } = 500f;
 
         public AudioRolloffMode rolloffMode { get; set; }
 
-        public bool playOnAwake { get; set; }
+        public bool playOnAwake { get; set; } = true;
+
+        public bool isPlaying { get { return m_playing && (loop || Time.now < m_end); } }
 
         public void Play()
         {
-            throw new System.NotImplementedException();
+            if (clip == null) return;
+            m_playing = true;
+            m_end = Time.now + clip.length;
+            Print(clip, mute);
         }
 
         public void PlayDelayed(float delay)
         {
-            throw new System.NotImplementedException();
+            Play();
         }
 
         public void PlayOneShot(AudioClip clip)
         {
-            throw new System.NotImplementedException();
+            Print(clip, mute);
         }
 
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
-            throw new System.NotImplementedException();
+            Print(clip, mute);
         }
 
         public void Stop()
         {
-            throw new System.NotImplementedException();
+            m_playing = false;
         }
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
         {
-            throw new System.NotImplementedException();
+            Print(clip, false);
         }
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
         {
-            throw new System.NotImplementedException();
+            Print(clip, false);
+        }
+
+        private static void Print(AudioClip clip, bool mute)
+        {
+            if (clip != null && !mute) Console.Out.WriteLine("[audio] " + clip.name);
         }
     }
 }
-

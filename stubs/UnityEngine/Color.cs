@@ -1,59 +1,53 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Color.
 namespace UnityEngine
 {
     public struct Color
     {
         public float r;
-
         public float g;
-
         public float b;
-
         public float a;
 
-        public Color(float r, float g, float b)
+        public Color(float r, float g, float b) : this(r, g, b, 1f)
         {
-            throw new System.NotImplementedException();
         }
 
         public Color(float r, float g, float b, float a)
         {
-            throw new System.NotImplementedException();
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
         }
 
-        public static Color red { get; set; }
+        public static Color red { get { return new Color(1f, 0f, 0f); } }
 
-        public static Color green { get; set; }
+        public static Color green { get { return new Color(0f, 1f, 0f); } }
 
-        public static Color yellow { get; set; }
+        public static Color yellow { get { return new Color(1f, 0.92156863f, 0.015686275f); } }
 
-        public static Color cyan { get; set; }
+        public static Color cyan { get { return new Color(0f, 1f, 1f); } }
 
-        public static Color white { get; set; }
+        public static Color white { get { return new Color(1f, 1f, 1f); } }
 
         public static bool operator ==(Color lhs, Color rhs)
         {
-            throw new System.NotImplementedException();
+            return lhs.r == rhs.r && lhs.g == rhs.g && lhs.b == rhs.b && lhs.a == rhs.a;
         }
 
         public static bool operator !=(Color lhs, Color rhs)
         {
-            throw new System.NotImplementedException();
+            return !(lhs == rhs);
         }
 
         public override bool Equals(object o)
         {
-            throw new System.NotImplementedException();
+            return o is Color c && c == this;
         }
 
         public override int GetHashCode()
         {
-            throw new System.NotImplementedException();
+            return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1;
         }
     }
 }
-

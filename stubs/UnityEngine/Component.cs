@@ -1,25 +1,62 @@
+// Stands in for Unity's Component: a part of a GameObject.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
     public class Component : Object
     {
-        public GameObject gameObject { get; set; }
+        [NonSerialized] internal GameObject m_gameObject;
 
-        public Transform transform { get; set; }
+        public GameObject gameObject { get { return m_gameObject; } }
+
+        public Transform transform { get { return m_gameObject.transform; } }
+
+        public override string name
+        {
+            get { return m_gameObject != null ? m_gameObject.name : base.name; }
+            set { if (m_gameObject != null) m_gameObject.name = value; else base.name = value; }
+        }
 
         public T GetComponent<T>() where T : Component
         {
-            throw new System.NotImplementedException();
+            return m_gameObject.GetComponent<T>();
+        }
+
+        public Component GetComponent(Type type)
+        {
+            return m_gameObject.GetComponent(type);
         }
 
         public T[] GetComponents<T>() where T : Component
         {
-            throw new System.NotImplementedException();
+            return m_gameObject.GetComponents<T>();
+        }
+
+        public T GetComponentInChildren<T>() where T : Component
+        {
+            return m_gameObject.GetComponentInChildren<T>();
+        }
+
+        public void SendMessage(string methodName, object value = null)
+        {
+            m_gameObject.SendMessage(methodName, value);
+        }
+
+        public void BroadcastMessage(string methodName, object value = null)
+        {
+            m_gameObject.BroadcastMessage(methodName, value);
+        }
+
+        /// <summary>What the host runner's `show` prints after the object's name (null: nothing).</summary>
+        public virtual string Describe()
+        {
+            return null;
+        }
+
+        /// <summary>`key="value"` on one line, for Describe; null when value is null.</summary>
+        protected static string Quoted(string key, string value)
+        {
+            return value == null ? null : key + "=\"" + value.Replace("\n", "\\n") + "\"";
         }
     }
 }
-

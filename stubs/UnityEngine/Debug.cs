@@ -1,7 +1,5 @@
+// Stands in for Unity's Debug: messages go to standard output.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -9,18 +7,17 @@ namespace UnityEngine
     {
         public static void Log(object message)
         {
-            throw new System.NotImplementedException();
-        }
-
-        public static void LogError(object message)
-        {
-            throw new System.NotImplementedException();
+            Console.Out.WriteLine(message);
         }
 
         public static void LogWarning(object message)
         {
-            throw new System.NotImplementedException();
+            Console.Out.WriteLine("[warning] " + message);
+        }
+
+        public static void LogError(object message)
+        {
+            Console.Out.WriteLine("[error] " + message);
         }
     }
 }
-

@@ -1,13 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's ExecuteInEditMode attribute (no editor here; it changes nothing).
 namespace UnityEngine
 {
-    public sealed class ExecuteInEditMode : Attribute
+    public sealed class ExecuteInEditMode : System.Attribute
     {
-
     }
 }
-

@@ -1,8 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's GUI: IMGUI settings, kept and not drawn.
 namespace UnityEngine
 {
     public static class GUI
@@ -14,4 +10,3 @@ namespace UnityEngine
         public static Color color { get; set; }
     }
 }
-

@@ -1,81 +1,73 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's GUILayout: nothing is drawn; a Button is pressed when the host clicked its label
+// (`gui LABEL`), and a TextField returns the text the host typed (`type TEXT`).
 namespace UnityEngine
 {
     public static class GUILayout
     {
+        internal static string click;
+        internal static string typed;
+
         public static void BeginArea(Rect screenRect)
         {
-            throw new System.NotImplementedException();
         }
 
         public static void EndArea()
         {
-            throw new System.NotImplementedException();
         }
 
         public static void FlexibleSpace()
         {
-            throw new System.NotImplementedException();
         }
 
         public static void BeginHorizontal(params GUILayoutOption[] options)
         {
-            throw new System.NotImplementedException();
         }
 
         public static void EndHorizontal()
         {
-            throw new System.NotImplementedException();
         }
 
         public static void BeginVertical(params GUILayoutOption[] options)
         {
-            throw new System.NotImplementedException();
         }
 
         public static void EndVertical()
         {
-            throw new System.NotImplementedException();
         }
 
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options)
         {
-            throw new System.NotImplementedException();
+            return scrollPosition;
         }
 
         public static void EndScrollView()
         {
-            throw new System.NotImplementedException();
         }
 
         public static bool Button(string text, params GUILayoutOption[] options)
         {
-            throw new System.NotImplementedException();
+            return text == click;
         }
 
         public static void Label(string text, params GUILayoutOption[] options)
         {
-            throw new System.NotImplementedException();
         }
 
         public static string TextField(string text, params GUILayoutOption[] options)
         {
-            throw new System.NotImplementedException();
+            string result = typed ?? text;
+            typed = null;
+            return result;
         }
 
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options)
         {
-            throw new System.NotImplementedException();
+            return text == click ? !value : value;
         }
 
         public static GUILayoutOption Width(float width)
         {
-            throw new System.NotImplementedException();
+            return new GUILayoutOption();
         }
     }
 }
-

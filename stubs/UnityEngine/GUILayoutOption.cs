@@ -1,13 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's GUILayoutOption: a layout hint, ignored.
 namespace UnityEngine
 {
     public sealed class GUILayoutOption
     {
-
     }
 }
-

@@ -1,8 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Gizmos: editor drawing; values kept, nothing drawn.
 namespace UnityEngine
 {
     public static class Gizmos
@@ -11,8 +7,6 @@ namespace UnityEngine
 
         public static void DrawWireSphere(Vector3 center, float radius)
         {
-            throw new System.NotImplementedException();
         }
     }
 }
-

@@ -1,25 +1,31 @@
-using System;
-using System.Collections;
+// Stands in for Unity's Input: the key and mouse state the host runner sets for one frame.
 using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
     public static class Input
     {
+        internal static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
+        internal static bool mouseUp;
+
+        public static Vector3 mousePosition { get; internal set; }
+
+        public static bool multiTouchEnabled { get; set; }
+
         public static bool GetMouseButtonUp(int button)
         {
-            throw new System.NotImplementedException();
+            return button == 0 && mouseUp;
         }
-
-        public static Vector3 mousePosition { get; set; }
 
         public static bool GetKeyUp(KeyCode key)
         {
-            throw new System.NotImplementedException();
+            return keysUp.Contains(key);
         }
 
-        public static bool multiTouchEnabled { get; set; }
+        internal static void Clear()
+        {
+            keysUp.Clear();
+            mouseUp = false;
+        }
     }
 }
-

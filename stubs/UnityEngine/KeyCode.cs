@@ -1,8 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's KeyCode.
 namespace UnityEngine
 {
     public enum KeyCode
@@ -10,4 +6,3 @@ namespace UnityEngine
         Escape
     }
 }
-

@@ -1,16 +1,15 @@
-using System;
-using System.Collections;
+// Stands in for Unity's Material: shader values kept.
 using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
     public class Material : Object
     {
+        private readonly Dictionary<string, float> m_floats = new Dictionary<string, float>();
+
         public void SetFloat(string propertyName, float value)
         {
-            throw new System.NotImplementedException();
+            m_floats[propertyName] = value;
         }
     }
 }
-

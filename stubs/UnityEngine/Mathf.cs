@@ -1,7 +1,5 @@
+// Stands in for Unity's Mathf.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -9,18 +7,17 @@ namespace UnityEngine
     {
         public static float Round(float f)
         {
-            throw new System.NotImplementedException();
+            return (float)Math.Round(f);
         }
 
         public static float Floor(float f)
         {
-            throw new System.NotImplementedException();
+            return (float)Math.Floor(f);
         }
 
         public static bool Approximately(float a, float b)
         {
-            throw new System.NotImplementedException();
+            return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
         }
     }
 }
-

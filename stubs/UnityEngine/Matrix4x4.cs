@@ -1,16 +1,11 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Matrix4x4 (only as GUI.matrix, which draws nothing).
 namespace UnityEngine
 {
     public struct Matrix4x4
     {
         public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
         {
-            throw new System.NotImplementedException();
+            return new Matrix4x4();
         }
     }
 }
-

@@ -1,33 +1,33 @@
+// Stands in for Unity's MonoBehaviour: a script component; the engine calls its message methods by name.
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout { get; set; }
+        [NonSerialized] internal bool awoken, enabledCalled, started;
+
+        public bool useGUILayout { get; set; } = true;
 
         public void Invoke(string methodName, float time)
         {
-            throw new System.NotImplementedException();
+            Engine.AddInvoke(this, methodName, time, 0f);
         }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            throw new System.NotImplementedException();
+            Engine.AddInvoke(this, methodName, time, repeatRate);
         }
 
         public void CancelInvoke(string methodName)
         {
-            throw new System.NotImplementedException();
+            Engine.CancelInvoke(this, methodName);
         }
 
         public void StartCoroutine(IEnumerator routine)
         {
-            throw new System.NotImplementedException();
+            Engine.StartCoroutine(this, routine);
         }
     }
 }
-

@@ -1,53 +1,88 @@
+// Stands in for Unity's Object: the base of every engine object; a destroyed object compares equal to null.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
     public class Object
     {
-        public string name { get; set; }
+        [NonSerialized] internal bool destroyed;
+        [NonSerialized] internal bool dying;
+        private string m_name;
+
+        public virtual string name { get { return m_name; } set { m_name = value; } }
 
         public static implicit operator bool(Object exists)
         {
-            throw new System.NotImplementedException();
+            return !ReferenceEquals(exists, null) && !exists.destroyed;
+        }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aLive = a, bLive = b;
+            return aLive && bLive ? ReferenceEquals(a, b) : aLive == bLive;
+        }
+
+        public static bool operator !=(Object a, Object b)
+        {
+            return !(a == b);
+        }
+
+        public override string ToString()
+        {
+            return name + " (" + GetType().Name + ")";
         }
 
         public static void Destroy(Object obj)
         {
-            throw new System.NotImplementedException();
+            Engine.DestroyLater(obj);
         }
 
         public static void DestroyImmediate(Object obj)
         {
-            throw new System.NotImplementedException();
+            Engine.DestroyNow(obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
         {
-            throw new System.NotImplementedException();
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null)
+            {
+                go.transform.root.gameObject.keep = true;
+            }
         }
 
         public static Object Instantiate(Object original)
         {
-            throw new System.NotImplementedException();
+            return Engine.Instantiate(original, null);
         }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            throw new System.NotImplementedException();
+            return Engine.Instantiate(original, position);
         }
 
         public static Object FindObjectOfType(Type type)
         {
-            throw new System.NotImplementedException();
+            Object[] all = FindObjectsOfType(type);
+            return all.Length > 0 ? all[0] : null;
         }
 
+        /// <summary>Live objects of the type on active GameObjects; the array's element type is the type asked for.</summary>
         public static Object[] FindObjectsOfType(Type type)
         {
-            throw new System.NotImplementedException();
+            var found = new List<Object>();
+            foreach (GameObject go in Engine.ActiveObjects())
+            {
+                if (type.IsInstanceOfType(go)) found.Add(go);
+                foreach (Component c in go.components)
+                {
+                    if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
+                }
+            }
+            Array result = Array.CreateInstance(type, found.Count);
+            for (int i = 0; i < found.Count; i++) result.SetValue(found[i], i);
+            return (Object[])result;
         }
     }
 }
-

@@ -1,13 +1,13 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Quaternion (rotations are not used by the stand-in).
 namespace UnityEngine
 {
     public struct Quaternion
     {
-        public static Quaternion identity { get; set; }
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public static Quaternion identity { get { return new Quaternion { w = 1f }; } }
     }
 }
-

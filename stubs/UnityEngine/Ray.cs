@@ -1,13 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Ray.
 namespace UnityEngine
 {
     public struct Ray
     {
+        public Vector3 origin;
+        public Vector3 direction;
 
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction;
+        }
     }
 }
-

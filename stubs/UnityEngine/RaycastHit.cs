@@ -1,15 +1,12 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's RaycastHit.
 namespace UnityEngine
 {
     public struct RaycastHit
     {
-        public Collider collider { get; set; }
+        public Collider collider { get; internal set; }
 
-        public Vector3 point { get; set; }
+        public Vector3 point { get; internal set; }
+
+        public float distance { get; internal set; }
     }
 }
-

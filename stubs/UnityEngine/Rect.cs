@@ -1,16 +1,19 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Rect.
 namespace UnityEngine
 {
     public struct Rect
     {
+        public float x;
+        public float y;
+        public float width;
+        public float height;
+
         public Rect(float x, float y, float width, float height)
         {
-            throw new System.NotImplementedException();
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
         }
     }
 }
-

@@ -1,13 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Renderer: nothing is drawn; it holds its material.
 namespace UnityEngine
 {
     public class Renderer : Component
     {
-        public Material material { get; set; }
+        [System.NonSerialized] private Material m_material;
+
+        public Material material { get { return m_material ?? (m_material = new Material()); } }
     }
 }
-

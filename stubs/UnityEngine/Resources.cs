@@ -1,21 +1,43 @@
-using System;
-using System.Collections;
+// Stands in for Unity's Resources: assets under <root>/Resources by path without extension: .prefab (an
+// inactive prefab template), .xml/.txt (TextAsset), .wav (AudioClip).
 using System.Collections.Generic;
-using System.Threading.Tasks;
+using System.IO;
 
 namespace UnityEngine
 {
     public static class Resources
     {
+        private static readonly Dictionary<string, Object> s_loaded = new Dictionary<string, Object>();
+
         public static Object Load(string path)
         {
-            throw new System.NotImplementedException();
+            if (s_loaded.TryGetValue(path, out Object asset)) return asset;
+            string file = Path.Combine(Engine.RootFolder, "Resources", path);
+            string name = Path.GetFileName(path);
+            if (File.Exists(file + ".prefab"))
+            {
+                List<GameObject> tops = SceneFile.Read(file + ".prefab");
+                asset = tops.Count > 0 ? tops[0] : null;
+            }
+            else if (File.Exists(file + ".xml") || File.Exists(file + ".txt"))
+            {
+                file += File.Exists(file + ".xml") ? ".xml" : ".txt";
+                asset = new TextAsset { text = File.ReadAllText(file), bytes = File.ReadAllBytes(file) };
+            }
+            else if (File.Exists(file + ".wav"))
+            {
+                asset = new AudioClip();
+            }
+            if (asset != null)
+            {
+                asset.name = name;
+                s_loaded[path] = asset;
+            }
+            return asset;
         }
 
         public static void UnloadUnusedAssets()
         {
-            throw new System.NotImplementedException();
         }
     }
 }
-

@@ -1,17 +1,12 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Screen: 960 x 640.
 namespace UnityEngine
 {
     public static class Screen
     {
-        public static int width { get; set; }
+        public static int width { get { return 960; } }
 
-        public static int height { get; set; }
+        public static int height { get { return 640; } }
 
         public static int sleepTimeout { get; set; }
     }
 }
-

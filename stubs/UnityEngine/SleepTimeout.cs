@@ -1,13 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's SleepTimeout.
 namespace UnityEngine
 {
     public static class SleepTimeout
     {
-        public const int NeverSleep = 0;
+        public const int NeverSleep = -1;
     }
 }
-

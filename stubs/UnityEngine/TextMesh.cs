@@ -1,8 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's TextMesh: text kept, shown by `show`.
 namespace UnityEngine
 {
     public sealed class TextMesh : Component
@@ -10,6 +6,10 @@ namespace UnityEngine
         public string text { get; set; }
 
         public Color color { get; set; }
+
+        public override string Describe()
+        {
+            return Quoted("text", text);
+        }
     }
 }
-

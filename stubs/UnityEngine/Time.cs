@@ -1,19 +1,18 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Time: scaled game time, 60 frames a second.
 namespace UnityEngine
 {
     public static class Time
     {
-        public static float deltaTime { get; set; }
+        internal static double now;
 
-        public static float fixedDeltaTime { get; set; }
+        public static float time { get { return (float)now; } }
 
-        public static float timeScale { get; set; }
+        public static float deltaTime { get; internal set; }
 
-        public static float time { get; set; }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+
+        public static float timeScale { get; set; } = 1f;
+
+        public static int frameCount { get; internal set; }
     }
 }
-

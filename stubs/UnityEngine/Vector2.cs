@@ -1,40 +1,35 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Vector2.
 namespace UnityEngine
 {
     public struct Vector2
     {
         public float x;
-
         public float y;
 
         public Vector2(float x, float y)
         {
-            throw new System.NotImplementedException();
+            this.x = x;
+            this.y = y;
         }
 
         public static bool operator ==(Vector2 lhs, Vector2 rhs)
         {
-            throw new System.NotImplementedException();
+            return lhs.x == rhs.x && lhs.y == rhs.y;
         }
 
         public static bool operator !=(Vector2 lhs, Vector2 rhs)
         {
-            throw new System.NotImplementedException();
+            return !(lhs == rhs);
         }
 
         public override bool Equals(object o)
         {
-            throw new System.NotImplementedException();
+            return o is Vector2 v && v == this;
         }
 
         public override int GetHashCode()
         {
-            throw new System.NotImplementedException();
+            return x.GetHashCode() ^ y.GetHashCode() << 2;
         }
     }
 }
-

@@ -1,27 +1,39 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
+// Stands in for Unity's Vector3.
 namespace UnityEngine
 {
     public struct Vector3
     {
         public float x;
-
         public float y;
-
         public float z;
 
         public Vector3(float x, float y, float z)
         {
-            throw new System.NotImplementedException();
+            this.x = x;
+            this.y = y;
+            this.z = z;
         }
+
+        public float this[int i] { get { return i == 0 ? x : i == 1 ? y : z; } }
 
         public static Vector3 operator +(Vector3 a, Vector3 b)
         {
-            throw new System.NotImplementedException();
+            return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        }
+
+        public static Vector3 operator -(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+        }
+
+        public static Vector3 operator *(Vector3 a, float d)
+        {
+            return new Vector3(a.x * d, a.y * d, a.z * d);
+        }
+
+        public override string ToString()
+        {
+            return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")";
         }
     }
 }
-

@@ -1,7 +1,7 @@
+// Stands in for Unity's WWW: reads file:// addresses at once; there is no network.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading.Tasks;
+using System.IO;
+using System.Text;
 
 namespace UnityEngine
 {
@@ -9,10 +9,27 @@ namespace UnityEngine
     {
         public WWW(string url)
         {
-            throw new System.NotImplementedException();
+            this.url = url;
+            string path = url.StartsWith("file://") ? new Uri(url).LocalPath : null;
+            if (path != null && File.Exists(path))
+            {
+                bytes = File.ReadAllBytes(path);
+                text = Encoding.UTF8.GetString(bytes);
+            }
+            else
+            {
+                error = path != null ? "file not found: " + path : "no network: " + url;
+            }
         }
 
-        public string text { get; set; }
+        public string url { get; private set; }
+
+        public string text { get; private set; } = "";
+
+        public byte[] bytes { get; private set; } = new byte[0];
+
+        public string error { get; private set; }
+
+        public bool isDone { get { return true; } }
     }
 }
-
