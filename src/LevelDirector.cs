@@ -62,10 +62,8 @@ public class LevelDirector : MonoBehaviour
 
     private List<Fighter> m_party = new List<Fighter>();
     private List<Fighter> m_enemies = new List<Fighter>();
-    private CombatItem m_combatItem;
 
     private bool m_fighting = false;
-    private bool m_finished = false;
     private float m_fightTime = 0.0f;
 
     private int m_cash = 0;
@@ -156,10 +154,9 @@ public class LevelDirector : MonoBehaviour
             m_enemies.Add(Spawn(sectionData.m_enemies[i], sectionData.m_sectionLevel, m_firstEnemyX + m_enemySpacing * i, true));
         }
 
-        m_combatItem = new CombatItem(this);
         if (m_st.CombatItemCarryCount() > 0)
         {
-            m_combatItemButton.SetCombatItem(m_combatItem);
+            m_combatItemButton.SetCombatItem(new CombatItem(this));
             m_combatItemButton.SetItemCount(m_st.CombatItemCarryCount());
         }
         else
@@ -184,11 +181,8 @@ public class LevelDirector : MonoBehaviour
 
     public void StartFight()
     {
-        if (!m_fighting && !m_finished)
-        {
-            m_fighting = true;
-            Debug.Log("Fight: " + m_lineType.ToString() + " " + m_chapter + "-" + m_section + ", " + m_party.Count + " members against " + m_enemies.Count + " enemies");
-        }
+        m_fighting = true;
+        Debug.Log("Fight: " + m_lineType.ToString() + " " + m_chapter + "-" + m_section + ", " + m_party.Count + " members against " + m_enemies.Count + " enemies");
     }
 
     /// <summary>
@@ -239,7 +233,7 @@ public class LevelDirector : MonoBehaviour
         Fighter fighter = new Fighter();
         fighter.m_unitData = Hermes.GetUnitData(unitID);
         fighter.m_level = level;
-        fighter.m_stats = fighter.m_unitData.m_unitLevelDataList[System.Math.Min(level, fighter.m_unitData.m_unitLevelDataList.Count) - 1];
+        fighter.m_stats = fighter.m_unitData.m_unitLevelDataList[level - 1];
 
         fighter.m_object = Instantiate(Resources.Load(ResourcePath.CharacterAniSpritePath + fighter.m_unitData.m_characterID)) as GameObject;
         fighter.m_object.name = unitID;
@@ -311,7 +305,7 @@ public class LevelDirector : MonoBehaviour
     private void DropLoot(Fighter enemy)
     {
         StageLayer layer = m_stage.m_layer02_B;
-        int levelIndex = System.Math.Min(enemy.m_level, m_dropRateDef.GeneralCoinDropMinValue.Length) - 1;
+        int levelIndex = enemy.m_level - 1;
 
         if (enemy.m_unitData.m_definitelyDrop || Util.RandomBool(m_dropRateDef.GeneralCoinDropRate))
         {
@@ -325,7 +319,7 @@ public class LevelDirector : MonoBehaviour
 
         if (enemy.m_unitData.m_definitelyDrop || Util.RandomBool(m_dropRateDef.GeneralEqDropRate))
         {
-            Equipment equipment = EquipmentBuilder.GetEquipment((Equipment.EquipmentLevel)System.Math.Min(enemy.m_level / 5, Equipment.EquipmentLevelTypeCount - 1));
+            Equipment equipment = EquipmentBuilder.GetEquipment((Equipment.EquipmentLevel)(enemy.m_level / 5));
             if (equipment != null)
             {
                 DropObject(ResourcePath.LootEqObject, layer, X(enemy)).GetComponent<LootEq>().Drop(layer, this, equipment);
@@ -350,7 +344,6 @@ public class LevelDirector : MonoBehaviour
     private void Win()
     {
         m_fighting = false;
-        m_finished = true;
         m_stage.m_layer02_B.TriggerAllLoots();
 
         int time = (int)System.Math.Ceiling(m_fightTime);
@@ -426,7 +419,6 @@ public class LevelDirector : MonoBehaviour
     private void Lose()
     {
         m_fighting = false;
-        m_finished = true;
 
         GameObject missionFailed = Instantiate(Resources.Load(ResourcePath.MissionFailedObject)) as GameObject;
         missionFailed.transform.parent = Camera.main.transform;

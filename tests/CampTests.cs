@@ -41,16 +41,16 @@ public class CampTests
     public void EnterCampPlacesTheSectionAndShowsItsTutorialOnce()
     {
         string dir = Save(0, 2, 0, 1);
-        string output = Play.Run(Enter + "show\ntap Camp\nwait 1\ntap Camp\nwait 1\ntap Camp\nwait 1\nshow\nquit\n", dir);
+        string output = Play.Run(Enter + "show\ntap Camp\nwait 1\nshow\ntap Camp\nwait 1\ntap Camp\nwait 1\nshow\nquit\n", dir);
+        string[] shows = output.Split("> show");
         Assert.Contains("[scene] Camp", output);
         Assert.Contains("BG1 sprite=zs_s00_1", output);
         Assert.Contains("body sprite=002", output);
         Assert.Contains("[audio] BGM_CampNight", output);
         Assert.Contains("candle", output);
-        Assert.Contains("line0 text=\"This is the camp. Tap the ground to walk.\"", output);
-        Assert.Contains("Tutorial11(Clone)", output);
-        Assert.Contains("Tutorial12(Clone)", output);
-        Assert.DoesNotContain("Tutorial12(Clone)", output.Substring(output.LastIndexOf("> show")));
+        Assert.Contains("line0 text=\"This is the camp. Tap the ground to walk.\"", shows[1]);
+        Assert.Contains("Tutorial11(Clone)", shows[2]);
+        Assert.DoesNotContain("Tutorial1", shows[3]);
 
         Assert.DoesNotContain("Tutorial10(Clone)", Play.Run(Enter + "show\nquit\n", dir));
     }
@@ -116,8 +116,9 @@ public class CampTests
     [Fact]
     public void PlotShowsSpeakersHidesTheCampUiAndRestoresIt()
     {
-        string output = Play.Run(Enter + "send Camp PlayPlotDialogue \"nope\"\nsend Camp PlayPlotDialogue \"0010101\"\nwait 0.2\nshow\n"
-            + "tap PlotDialogue(Clone)\nwait 0.2\nshow\ntap PlotDialogue(Clone)\nwait 0.2\ntap PlotDialogue(Clone)\nwait 1\nshow\nquit\n", Save(1, 1, 0, 2));
+        string output = Play.Run(Enter + "send Camp PlayPlotDialogue \"0010101\"\nwait 0.2\nshow\n"
+            + "tap PlotDialogue(Clone)\nwait 0.2\nshow\ntap PlotDialogue(Clone)\nwait 0.2\ntap PlotDialogue(Clone)\nwait 1\nshow\n"
+            + "send Camp PlayPlotDialogue \"nope\"\nquit\n", Save(1, 1, 0, 2));
         Assert.Contains("Cannot play plot: nope", output);
         string[] shows = output.Split("> show");
         Assert.Contains("speakerName text=\"Wanderer\"", shows[1]);

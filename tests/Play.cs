@@ -62,12 +62,7 @@ public static class Play
         string oldDir = Directory.GetCurrentDirectory();
         TextWriter oldOut = System.Console.Out;
         var output = new StringWriter();
-        var context = new AssemblyLoadContext("run", true);
-        context.Resolving += (ctx, name) =>
-        {
-            string path = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
-            return File.Exists(path) ? ctx.LoadFromAssemblyPath(path) : null;
-        };
+        var context = new RunContext();
         try
         {
             Directory.SetCurrentDirectory(Root);
@@ -93,5 +88,20 @@ public static class Play
             context.Unload();
         }
         return output.ToString();
+    }
+
+    /// <summary>
+    /// Loads the game's assemblies from the test's folder itself: a context that left them to the default
+    /// one would share the test process's copies and their statics.
+    /// </summary>
+    private sealed class RunContext : AssemblyLoadContext
+    {
+        public RunContext() : base("run", true) { }
+
+        protected override Assembly Load(AssemblyName name)
+        {
+            string path = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
+            return File.Exists(path) ? LoadFromAssemblyPath(path) : null;
+        }
     }
 }

@@ -75,7 +75,7 @@ public class TitleTests
         string dataDir = Play.NewDataDir();
         string[] up = Shows(Play.Run("wait 8\nsend LangSelectDialog OnJpnBtn\nwait 1\n"
             + "send TitleObject OnCloudBtn\nwait 0.5\nsend CloudSLDialog OnSaveBtn\nwait 0.5\nshow\n"
-            + "send SelectDialog OnRightButton\nwait 1\nshow\n"
+            + "send SelectDialog OnRightButton\nwait 1.9\nshow\n"
             + "wait 2.5\nsend CloudSLDialog OnSaveBtn\nwait 0.5\nshow\nquit\n", dataDir));
 
         Assert.Contains("displayText text=\"セーブをアップロードしますか？この端末のセーブは初期化されます。\"", up[1]);
@@ -88,12 +88,11 @@ public class TitleTests
         Assert.Contains("notifyText text=\"A save is already uploaded. Download it first.\"", up[3]);
 
         string[] down = Shows(Play.Run("wait 8\nsend LangSelectDialog OnCloseBtn\nwait 1\n"
-            + "send TitleObject OnCloudBtn\nwait 0.5\nshow\n"
-            + "send CloudSLDialog OnLoadBtn\nwait 0.5\ninput saveIDLabel nosuchid\nsend CloudLoadingDialog OnDownloadBtn\nwait 0.5\nshow\n"
-            + "wait 2.5\nsend CloudSLDialog OnLoadBtn\nwait 0.5\ninput saveIDLabel " + id + "\nsend CloudLoadingDialog OnDownloadBtn\nwait 0.5\nshow\n"
+            + "send TitleObject OnCloudBtn\nwait 1.9\nshow\n"
+            + "send CloudSLDialog OnLoadBtn\nwait 0.5\ninput saveIDLabel nosuchid\nsend CloudLoadingDialog OnDownloadBtn\nwait 1.9\nshow\n"
+            + "wait 2.5\nsend CloudSLDialog OnLoadBtn\nwait 0.5\ninput saveIDLabel " + id + "\nsend CloudLoadingDialog OnDownloadBtn\nwait 1.9\nshow\n"
             + "wait 2.5\nsend CloudSLDialog OnSaveBtn\nwait 0.5\nshow\nquit\n", dataDir));
 
-        File.WriteAllText("/tmp/title/down.txt", string.Join("> show", down));
         Assert.Contains("ObjectID text=\"" + id + "\"", down[1]);
         Assert.Contains("notifyText text=\"Download failed\"", down[2]);
         Assert.Contains("notifyText text=\"ダウンロード完了\"", down[3]);

@@ -8,6 +8,8 @@ public class UILabel : MonoBehaviour
 
     public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
 
+    public Font trueTypeFont;
+
     public override string Describe()
     {
         return Quoted("text", text);

@@ -1,6 +1,9 @@
 // Stands in for Unity's Animation: nothing is animated; it records which clip plays and until when. Every
-// clip lasts `length` seconds; Play() plays the clip named by `clip`.
+// clip lasts `length` seconds; Play() plays the clip named by `clip`, whose animation events (`events`) are sent
+// to the object's scripts at their times.
 using System;
+using System.Collections;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -8,6 +11,8 @@ namespace UnityEngine
     {
         public string clip = "Default";
         public float length = 1f;
+        /// <summary>The animation events of `clip`: "TIME Method [INT [FLOAT]]; ...".</summary>
+        public string events;
         [NonSerialized] private string m_playing;
         [NonSerialized] private double m_end;
 
@@ -27,7 +32,23 @@ namespace UnityEngine
         {
             m_playing = animation;
             m_end = Time.now + length;
+            MonoBehaviour owner = GetComponent<MonoBehaviour>();
+            if (events != null && animation == clip && owner != null)
+            {
+                foreach (string e in events.Split(';'))
+                {
+                    string[] w = e.Trim().Split(' ');
+                    AnimationEvent ae = new AnimationEvent { intParameter = w.Length > 2 ? int.Parse(w[2]) : 0, floatParameter = w.Length > 3 ? float.Parse(w[3], CultureInfo.InvariantCulture) : 0f };
+                    owner.StartCoroutine(Fire(float.Parse(w[0], CultureInfo.InvariantCulture), w[1], ae));
+                }
+            }
             return true;
+        }
+
+        private IEnumerator Fire(float time, string method, AnimationEvent ae)
+        {
+            yield return new WaitForSeconds(time);
+            if (m_playing == clip) gameObject.SendMessage(method, ae);
         }
 
         public void Sample()

@@ -89,6 +89,17 @@ namespace UnityEngine
             return found;
         }
 
+        /// <summary>Every T on this object and its active descendants.</summary>
+        public T[] GetComponentsInChildren<T>() where T : Component
+        {
+            List<T> found = new List<T>(GetComponents<T>());
+            foreach (Transform child in transform.children)
+            {
+                if (child.gameObject.activeSelf) found.AddRange(child.gameObject.GetComponentsInChildren<T>());
+            }
+            return found.ToArray();
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));

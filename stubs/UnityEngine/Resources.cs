@@ -1,5 +1,5 @@
 // Stands in for Unity's Resources: assets under <root>/Resources by path without extension: .prefab (an
-// inactive prefab template), .xml/.txt (TextAsset), .wav (AudioClip).
+// inactive prefab template), .xml/.txt (TextAsset), .wav (AudioClip), .ttf (Font).
 using System.Collections.Generic;
 using System.IO;
 
@@ -27,6 +27,10 @@ namespace UnityEngine
             else if (File.Exists(file + ".wav"))
             {
                 asset = new AudioClip();
+            }
+            else if (File.Exists(file + ".ttf"))
+            {
+                asset = new Font();
             }
             if (asset != null)
             {

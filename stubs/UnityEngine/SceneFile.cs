@@ -222,7 +222,7 @@ namespace UnityEngine
             return c;
         }
 
-        /// <summary>12 | 1.5 | true | "text" | EnumValue | 1,0.5,0[,1] (vectors, colours) | 1,2,3 or "a","b" (arrays).</summary>
+        /// <summary>12 | 1.5 | true | "text" | EnumValue | 1,0.5,0[,1] (vectors, colours) | 1,2,3 or "a","b" or "1,0,0","0,1,0" (arrays).</summary>
         private static object Parse(string value, Type type)
         {
             Type element = Element(type);
@@ -235,6 +235,7 @@ namespace UnityEngine
             }
             value = value.Trim();
             if (type == typeof(string)) return Unquote(value);
+            if (value.StartsWith("\"")) value = Unquote(value);
             if (type.IsEnum) return Enum.Parse(type, value);
             if (type == typeof(bool)) return bool.Parse(value);
             if (type.IsPrimitive) return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
