@@ -2,13 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// Formation: one row a party member, in the save's order, with its name and whether it is in the
-/// formation. A row's button puts the member in (up to MAX_MEMBER_IN_FORMATION) or takes it out
-/// (at least one stays); the change is saved.
+/// formation. A row's button puts the member in or takes it out (at least one stays); the change is
+/// saved.
 /// </summary>
 public class UIFormationBody : MonoBehaviour
 {
-    private const int MAX_MEMBER_IN_FORMATION = 4;
-
     public UILabel[] m_memberLabels;
 
     private Camp.OnUICloseDelegate m_onUICloseDelegate;
@@ -55,11 +53,6 @@ public class UIFormationBody : MonoBehaviour
         }
         else
         {
-            if (m_st.MemberCountInFormation() >= MAX_MEMBER_IN_FORMATION)
-            {
-                Notify.Show("Notify_Formation_Full", false);
-                return;
-            }
             m_st.m_formation.Add(unitID);
         }
         SLWiz.Save();

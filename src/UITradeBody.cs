@@ -103,10 +103,10 @@ public class UITradeBody : MonoBehaviour
         return true;
     }
 
-    // The food shop hides each button at its limit; the limits are checked again here.
+    // The food shop hides each button at its limit.
     private void UpgradeRestoreLevel()
     {
-        if (m_st.m_combatItemLevel < GameDef.CombatItemRestoreLvMax && Pay(GameDef.CombatItemUpgradeRestoreFee[m_st.m_combatItemLevel - 1]))
+        if (Pay(GameDef.CombatItemUpgradeRestoreFee[m_st.m_combatItemLevel - 1]))
         {
             m_st.m_combatItemLevel++;
             FoodBought();
@@ -115,7 +115,7 @@ public class UITradeBody : MonoBehaviour
 
     private void UpgradeCarryLevel()
     {
-        if (m_st.m_combatItemCarryLevel < GameDef.CombatItemCarryLvMax && Pay(GameDef.CombatItemUpgradeCarryFee[m_st.m_combatItemCarryLevel - 1]))
+        if (Pay(GameDef.CombatItemUpgradeCarryFee[m_st.m_combatItemCarryLevel - 1]))
         {
             m_st.m_combatItemCarryLevel++;
             FoodBought();
@@ -124,7 +124,7 @@ public class UITradeBody : MonoBehaviour
 
     private void BuyFood()
     {
-        if (m_st.m_combatItemCarryCount < GameDef.CombatItemCarryCount[m_st.m_combatItemCarryLevel - 1] && Pay(GameDef.CombatItemSellPrice(m_st.HighestCharacterLevel())))
+        if (Pay(GameDef.CombatItemSellPrice(m_st.HighestCharacterLevel())))
         {
             m_st.m_combatItemCarryCount++;
             FoodBought();

@@ -79,7 +79,7 @@ public class DebugTests
         string output = Panels("gui Initial LorratoFBUser\ngui Login\nwait 0.2\ngui Get UserID\nwait 0.2\n"
             + "gui Lang:\ntype x\ngui Ultra Reg\ntype 2\ngui Ultra Reg\nwait 1.5\ngui Ultra Publish\nwait 1.5\n"
             + "gui Ultra Delete\nwait 1.5\ngui Ultra UnReg\nwait 1.5\ngui Lang\ntype 3\ngui Post battle report\nwait 0.2\n"
-            + "gui Logout\nwait 0.2\ngui Login\nwait 0.2\n");
+            + "gui CLR\ngui Logout\nwait 0.2\ngui Login\nwait 0.2\n");
 
         Assert.Contains("Login successful.", output);
         Assert.Matches("Got User id: \\d+", output);
@@ -91,6 +91,7 @@ public class DebugTests
         }
         Assert.Contains("Battle.php?lang=3&mode=0&linetype=0&chapter=1&section=1", output);
         Assert.Contains("Report suuccess!", output);
+        Assert.Contains("> gui CLR\n[console] cleared\n", output);
         Assert.EndsWith("[Success]: session opened\nLogin successful.\n> quit\n[quit]\n", output);
     }
 
