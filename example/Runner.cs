@@ -45,11 +45,11 @@ public class Runner
                     Engine.Quit();
                     return false;
                 case "send":
-                    GameObject target = Lookup(rest, true, out string[] send);
+                    GameObject target = Lookup(rest, out string[] send);
                     if (target != null && send.Length > 0) target.SendMessage(send[0], send.Length > 1 ? Arg(send[1]) : null);
                     break;
                 case "tap":
-                    GameObject tapped = Lookup(rest, false, out string[] _);
+                    GameObject tapped = Lookup(rest, out string[] _);
                     if (tapped != null)
                     {
                         Camera camera = Camera.main;
@@ -67,8 +67,8 @@ public class Runner
                     Engine.TypeText(rest);
                     break;
                 case "input":
-                    GameObject field = Lookup(rest, true, out string[] input);
-                    UILabel label = field != null ? field.GetComponentInChildren<UILabel>() : null;
+                    GameObject field = Lookup(rest, out string[] input);
+                    UILabel label = field != null ? field.GetComponent<UILabel>() : null;
                     if (label != null) label.text = string.Join(" ", input);
                     else if (field != null) System.Console.Out.WriteLine("[runner] no UILabel on " + field.name);
                     break;
@@ -87,7 +87,7 @@ public class Runner
 
     /// <summary>The object named by the shortest run of leading words that names one (names may hold
     /// spaces); rest gets the words after it, the method and its argument split off.</summary>
-    private static GameObject Lookup(string text, bool more, out string[] rest)
+    private static GameObject Lookup(string text, out string[] rest)
     {
         string[] words = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         for (int n = 1; n <= words.Length; n++)
@@ -98,7 +98,7 @@ public class Runner
             rest = after.Length == 0 ? new string[0] : after.Split(' ', 2);
             return go;
         }
-        System.Console.Out.WriteLine("[runner] no object " + (more ? text.Split(' ')[0] : text));
+        System.Console.Out.WriteLine("[runner] no object " + text);
         rest = null;
         return null;
     }

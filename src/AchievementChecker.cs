@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The achievement checks. An achievement is earned once: its flag is saved and its notice queued
 /// (Notify.ShowAchievement, which also publishes it on Facebook).

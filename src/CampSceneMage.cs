@@ -85,16 +85,12 @@ public class CampSceneMage : SceneMage
         GameObject selectDialogObject = Instantiate(Resources.Load(ResourcePath.SharePrefabPath + "SelectDialog")) as GameObject;
         selectDialogObject.transform.parent = Camera.main.transform;
         selectDialogObject.transform.localPosition = new Vector3(0.0f, 0.0f, 700.0f);
-        SelectDialog sd = selectDialogObject.GetComponent<SelectDialog>();
-        if (sd != null)
-        {
-            string questionString = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.General, GameDef.UsingLanguage, "Ask_Back_To_Title");
-            string cancelString = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.General, GameDef.UsingLanguage, "No");
-            string submitString = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.General, GameDef.UsingLanguage, "Yes");
+        string questionString = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.General, GameDef.UsingLanguage, "Ask_Back_To_Title");
+        string cancelString = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.General, GameDef.UsingLanguage, "No");
+        string submitString = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.General, GameDef.UsingLanguage, "Yes");
 
-            sd.Show(questionString, cancelString, submitString, OnBackToTitleSelected);
-            Ekho.PlaySound(Hermes.GetSoundSpecific().m_openWindowSE);
-        }
+        selectDialogObject.GetComponent<SelectDialog>().Show(questionString, cancelString, submitString, OnBackToTitleSelected);
+        Ekho.PlaySound(Hermes.GetSoundSpecific().m_openWindowSE);
     }
 
     /// <summary>

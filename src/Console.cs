@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The project's own log for the debug panels. Here the screen is the host's output: Out prints a
 /// line, CLR marks where the panels' log was cleared.

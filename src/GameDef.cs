@@ -1,6 +1,3 @@
-using UnityEngine;
-using System.Collections.Generic;
-
 public static class GameDef
 {
     /// <summary>

@@ -20,16 +20,11 @@ public static class Hermes
     private static SkillSpecific m_skillSpecific = null;
 
     /// <summary>
-    /// An XML file from Resources through XmlSerializer; null, with an error, where there is none.
+    /// An XML file from Resources through XmlSerializer.
     /// </summary>
     private static T LoadXML<T>(string path) where T : class
     {
         TextAsset textAsset = Resources.Load(path) as TextAsset;
-        if (textAsset == null)
-        {
-            Debug.LogError("Oops! Hermes cannot load " + path);
-            return null;
-        }
         return new XmlSerializer(typeof(T)).Deserialize(new StringReader(textAsset.text)) as T;
     }
 
@@ -44,22 +39,15 @@ public static class Hermes
         if (!m_stringTables.TryGetValue(path, out table))
         {
             TextAsset textAsset = Resources.Load(path) as TextAsset;
-            if (textAsset == null && catType != LocalizedStringCatType.General)
+            if (textAsset == null)
             {
                 textAsset = Resources.Load(ResourcePath.LocalizedDataPath + GameDef.Language.en.ToString() + "/" + fileName) as TextAsset;
             }
 
             table = new Dictionary<string, string>();
-            if (textAsset != null)
+            foreach (XElement element in XDocument.Parse(textAsset.text).Root.Elements("String"))
             {
-                foreach (XElement element in XDocument.Parse(textAsset.text).Root.Elements("String"))
-                {
-                    table[(string)element.Attribute("Key")] = element.Value;
-                }
-            }
-            else
-            {
-                Debug.LogWarning("Oops! No string table " + path);
+                table[(string)element.Attribute("Key")] = element.Value;
             }
             m_stringTables[path] = table;
         }
@@ -107,9 +95,9 @@ public static class Hermes
     }
 
     /// <summary>
-    /// The main-line plots the save has reached, in PlotCollection order. A plot ID is the line (0 is
-    /// main), two digits of chapter, two of section and two of the plot's number in the section; a
-    /// plot is reached once its section is open.
+    /// The plots the save has reached, in PlotCollection order. A plot ID is the line (0, main: the
+    /// only line with plots), two digits of chapter, two of section and two of the plot's number in
+    /// the section; a plot is reached once its main-line section is open.
     /// </summary>
     public static List<string> GetDialogueIDsToProgress(SaveTrunk st)
     {
@@ -118,7 +106,7 @@ public static class Hermes
         {
             int chapter = int.Parse(id.Substring(1, 2));
             int section = int.Parse(id.Substring(3, 2));
-            if (id[0] == '0' && (chapter < st.m_chapterProgress || (chapter == st.m_chapterProgress && section <= st.m_sectionProgress)))
+            if (chapter < st.m_chapterProgress || (chapter == st.m_chapterProgress && section <= st.m_sectionProgress))
             {
                 ids.Add(id);
             }

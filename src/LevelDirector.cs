@@ -32,11 +32,6 @@ public class LevelDirector : MonoBehaviour
     public float m_firstEnemyX = 200.0f;
     public int m_expPerEnemyLevel = 10;
 
-    /// <summary>
-    /// Share of each member's max HP that one food restores, by food (combat item) level - 1.
-    /// </summary>
-    public float[] m_foodRestoreRate = new float[] { 0.2f, 0.3f, 0.4f, 0.5f, 0.6f };
-
     private class Fighter
     {
         public GameObject m_object;
@@ -186,17 +181,18 @@ public class LevelDirector : MonoBehaviour
     }
 
     /// <summary>
-    /// Called through CombatItem.Cast by the food button: one food restores part of every living
-    /// member's HP and is taken from the save at once.
+    /// Called through CombatItem.Cast by the food button: one food restores 20% of every living
+    /// member's max HP at food (combat item) level 1 and 10% more a level, and is taken from the
+    /// save at once.
     /// </summary>
     public void UseCombatItem()
     {
-        if (m_fighting && m_st.m_combatItemCarryCount > 0)
+        if (m_fighting)
         {
             m_st.m_combatItemCarryCount--;
             SLWiz.Save();
 
-            float rate = m_foodRestoreRate[m_st.CombatItemLevel() - 1];
+            float rate = 0.1f * (m_st.CombatItemLevel() + 1);
             foreach (Fighter member in m_party)
             {
                 if (member.m_hp > 0)
@@ -309,8 +305,7 @@ public class LevelDirector : MonoBehaviour
 
         if (enemy.m_unitData.m_definitelyDrop || Util.RandomBool(m_dropRateDef.GeneralCoinDropRate))
         {
-            int value = enemy.m_unitData.m_assignCoinDrop ? enemy.m_unitData.m_assignCoinDropValue :
-                Random.Range(m_dropRateDef.GeneralCoinDropMinValue[levelIndex], m_dropRateDef.GeneralCoinDropMaxValue[levelIndex] + 1);
+            int value = Random.Range(m_dropRateDef.GeneralCoinDropMinValue[levelIndex], m_dropRateDef.GeneralCoinDropMaxValue[levelIndex] + 1);
             int coinIndex = (value <= 3) ? 0 : (value <= 10) ? 1 : (value <= 25) ? 2 : 3;
             DropObject(ResourcePath.LootCoinPath + ResourcePath.LootCoinObjectNames[coinIndex], layer, X(enemy)).GetComponent<Coin>().Drop(layer, this, value);
         }
@@ -319,11 +314,8 @@ public class LevelDirector : MonoBehaviour
 
         if (enemy.m_unitData.m_definitelyDrop || Util.RandomBool(m_dropRateDef.GeneralEqDropRate))
         {
-            Equipment equipment = EquipmentBuilder.GetEquipment((Equipment.EquipmentLevel)(enemy.m_level / 5));
-            if (equipment != null)
-            {
-                DropObject(ResourcePath.LootEqObject, layer, X(enemy)).GetComponent<LootEq>().Drop(layer, this, equipment);
-            }
+            DropObject(ResourcePath.LootEqObject, layer, X(enemy)).GetComponent<LootEq>().Drop(layer, this,
+                EquipmentBuilder.GetEquipment((Equipment.EquipmentLevel)(enemy.m_level / 5)));
         }
     }
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// The loading screen GameWiz shows over a scene switch: "loading" until the new scene is ready, then
@@ -11,7 +10,6 @@ public class Loading : MonoBehaviour
     public GameObject m_continueButton;
 
     private OnContinueButtonDelegate m_onContinueButtonDelegate = null;
-    private bool m_loadReady = false;
 
     /// <summary>
     /// Puts the screen in front of the camera that draws it.
@@ -24,36 +22,24 @@ public class Loading : MonoBehaviour
     public void Show(Loading.OnContinueButtonDelegate onContinueButtonDelegate)
     {
         m_onContinueButtonDelegate = onContinueButtonDelegate;
-        m_loadReady = false;
-        m_loadingHint.SetActive(true);
-        m_continueButton.SetActive(false);
         GetComponent<Animation>().Play("LoadingShow");
     }
 
     public void DisplayLoadReady()
     {
-        m_loadReady = true;
         m_loadingHint.SetActive(false);
         m_continueButton.SetActive(true);
     }
 
     public void Hide()
     {
-        m_loadReady = false;
         m_continueButton.SetActive(false);
         GetComponent<Animation>().Play("LoadingHide");
     }
 
-    /// <summary>
-    /// Taken once, and only after DisplayLoadReady.
-    /// </summary>
     private void OnContinueButton()
     {
-        if (m_loadReady)
-        {
-            m_loadReady = false;
-            m_onContinueButtonDelegate();
-        }
+        m_onContinueButtonDelegate();
     }
 
     public delegate void OnContinueButtonDelegate();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Gives labels the font of GameDef.UsingLanguage (TrueTypeFonts/ + the language's name).

@@ -1,15 +1,9 @@
-using UnityEngine;
-
 /// <summary>
-/// Experience dropped by a defeated enemy. It rides a stage layer and is picked up when the party
-/// walks over it or when the level is won; its value goes to every party member.
+/// Experience dropped by a defeated enemy; its value goes to every party member.
 /// </summary>
-public class LootExp : MonoBehaviour
+public class LootExp : Loot
 {
     private int m_value;
-    private StageLayer m_layer;
-    private LevelDirector m_levelDirector;
-    private bool m_triggered = false;
 
     public void Drop(StageLayer layer, LevelDirector levelDirector, int value)
     {
@@ -19,27 +13,13 @@ public class LootExp : MonoBehaviour
         m_layer.AttachLootExp(this);
     }
 
-    public void ShiftOffset(float offset)
+    protected override void Collect()
     {
-        transform.localPosition = new Vector3(transform.localPosition.x + offset, transform.localPosition.y, transform.localPosition.z);
+        m_levelDirector.CollectExp(m_value);
     }
 
-    /// <summary>
-    /// StageLayer calls this while it walks its list, so the loot leaves the list later, in PickUp.
-    /// </summary>
-    public void OnTrigger()
-    {
-        if (!m_triggered)
-        {
-            m_triggered = true;
-            m_levelDirector.CollectExp(m_value);
-            Invoke("PickUp", 0.3f);
-        }
-    }
-
-    private void PickUp()
+    protected override void Dettach()
     {
         m_layer.DettachLootExp(this);
-        Destroy(gameObject);
     }
 }

@@ -9,8 +9,7 @@ public class NPC : MonoBehaviour
     public tk2dSprite m_body;
     //name tag over the NPC, hidden while a talk or an action runs
     public GameObject m_tag;
-    //set by Setup, or in the scene for a slot the camp never sets up
-    public string m_ID = string.Empty;
+    private string m_ID = string.Empty;
     public NPCData.ActType m_actType = NPCData.ActType.None;
 
     private UnitDefine.UnitFacing m_facing = UnitDefine.UnitFacing.Any;
@@ -22,16 +21,13 @@ public class NPC : MonoBehaviour
     public void Setup(string npcID, UnitDefine.UnitFacing facing)
     {
         NPCData data = NPCData.Get(npcID);
-        if (data != null)
-        {
-            m_ID = npcID;
-            m_actType = data.m_actType;
-            m_lines = data.m_lines;
-            m_facing = facing;
-            m_body.SetSprite(data.m_sprite);
-            ResetFacing();
-            gameObject.SetActive(true);
-        }
+        m_ID = npcID;
+        m_actType = data.m_actType;
+        m_lines = data.m_lines;
+        m_facing = facing;
+        m_body.SetSprite(data.m_sprite);
+        ResetFacing();
+        gameObject.SetActive(true);
     }
 
     public void ShowTag()

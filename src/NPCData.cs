@@ -23,9 +23,6 @@ public class NPCData
 
     private static NPCData[] m_collection = null;
 
-    /// <summary>
-    /// Null, with an error, for an unknown ID.
-    /// </summary>
     public static NPCData Get(string npcID)
     {
         if (m_collection == null)
@@ -33,15 +30,7 @@ public class NPCData
             TextAsset textAsset = Resources.Load(ResourcePath.NPCCollectionXMLFile) as TextAsset;
             m_collection = (NPCData[])new XmlSerializer(typeof(NPCData[]), new XmlRootAttribute("NPCCollection")).Deserialize(new StringReader(textAsset.text));
         }
-        foreach (NPCData data in m_collection)
-        {
-            if (data.m_ID == npcID)
-            {
-                return data;
-            }
-        }
-        Debug.LogError("No NPC data: " + npcID);
-        return null;
+        return System.Array.Find(m_collection, data => data.m_ID == npcID);
     }
 
     public enum ActType

@@ -1,7 +1,5 @@
 using UnityEngine;
-using System.Collections.Generic;
 using System.IO;
-using System.Xml;
 using System.Xml.Serialization;
 
 /// <summary>
@@ -39,13 +37,7 @@ public static class SLWiz
     public static string GetSaveXML()
     {
         StringWriter writer = new StringWriter();
-        XmlWriterSettings settings = new XmlWriterSettings();
-        settings.Indent = true;
-        settings.OmitXmlDeclaration = true;
-        using (XmlWriter xmlWriter = XmlWriter.Create(writer, settings))
-        {
-            m_serializer.Serialize(xmlWriter, GetSave());
-        }
+        m_serializer.Serialize(writer, GetSave());
         return writer.ToString();
     }
 

@@ -1,6 +1,3 @@
-using UnityEngine;
-using System.Collections.Generic;
-
 /// <summary>
 /// One character the player has: experience, unspent skill levels and the equipped items (an empty
 /// ID is an empty slot).

@@ -1,6 +1,3 @@
-using UnityEngine;
-using System.Collections.Generic;
-
 /// <summary>
 /// The best clear of one section: its time (0 = not cleared) and how many units were steered by hand.
 /// </summary>

@@ -1,6 +1,3 @@
-using UnityEngine;
-using System.Collections.Generic;
-
 public class SoundSpecific
 {
     public string m_titleBGM;

@@ -18,7 +18,7 @@ public class UIBuddyCollectionBody : MonoBehaviour
         LocalizeFontSwitcher.ScanAndReplaceAllLocalizedLabelInGameObjectByUsingLanguage(gameObject);
 
         SaveTrunk st = SLWiz.GetSave();
-        for (int i = 0; i < m_buddyLabels.Length && i < BUDDY_IDS.Length; i++)
+        for (int i = 0; i < BUDDY_IDS.Length; i++)
         {
             m_buddyLabels[i].text = st.CharacterExist(BUDDY_IDS[i]) ? Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Unit, GameDef.UsingLanguage, BUDDY_IDS[i] + "_name") : "???";
         }

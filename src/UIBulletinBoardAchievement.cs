@@ -40,7 +40,6 @@ public class UIBulletinBoardAchievement : UIBulletinBoardPagedList
             }
         }
 
-        m_currentPageIndex = 0;
         DisplayCurrentPage();
     }
 
@@ -64,10 +63,7 @@ public class UIBulletinBoardAchievement : UIBulletinBoardPagedList
 
             Ekho.PlaySound(Hermes.GetSoundSpecific().m_upgradeSuccessSE);
 
-            if (m_onRefreshCashDisplay != null)
-            {
-                m_onRefreshCashDisplay();
-            }
+            m_onRefreshCashDisplay();
 
             DisplayCurrentPage();
         }

@@ -50,7 +50,7 @@ public class UIBulletinBoardAchievementItem : MonoBehaviour
 
     private void OnClaimButton()
     {
-        if (m_claimDelegate != null && m_achievementID >= 0)
+        if (m_achievementID >= 0)
         {
             m_claimDelegate(m_achievementID);
         }

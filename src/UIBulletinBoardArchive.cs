@@ -18,8 +18,6 @@ public class UIBulletinBoardArchive : UIBulletinBoardPagedList
     {
         m_dialogueIDs = dialogueIDs;
         m_itemClickedDelegate = itemClickedDelegate;
-        m_currentPageIndex = 0;
-
         DisplayCurrentPage();
     }
 

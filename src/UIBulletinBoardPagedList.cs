@@ -26,24 +26,14 @@ public abstract class UIBulletinBoardPagedList : MonoBehaviour
     protected void OnLeftArrow()
     {
         Ekho.PlaySound(Hermes.GetSoundSpecific().m_tabPressSE);
-
-        if (m_currentPageIndex > 0)
-        {
-            m_currentPageIndex--;
-        }
-
+        m_currentPageIndex--;
         DisplayCurrentPage();
     }
 
     protected void OnRightArrow()
     {
         Ekho.PlaySound(Hermes.GetSoundSpecific().m_tabPressSE);
-
-        if (m_currentPageIndex < PageCount() - 1)
-        {
-            m_currentPageIndex++;
-        }
-
+        m_currentPageIndex++;
         DisplayCurrentPage();
     }
 

@@ -57,7 +57,7 @@ public class UIInvGrid : MonoBehaviour
 
     private void OnGridButton()
     {
-        if (m_eq != null && m_showEquipItemDialogDelegate != null)
+        if (m_eq != null)
         {
             m_showEquipItemDialogDelegate(m_eq);
         }

@@ -29,10 +29,7 @@ public class UISwipeDetector : MonoBehaviour
             return;
         }
 
-        // A mostly sideways move to the right; a mostly vertical one is a scroll, not a swipe.
-        float dx = Input.mousePosition.x - m_pressPosition.x;
-        float dy = Input.mousePosition.y - m_pressPosition.y;
-        if (dx >= m_minSwipeDistance && System.Math.Abs(dy) < dx && m_onSwipeRightDelegate != null)
+        if (Input.mousePosition.x - m_pressPosition.x >= m_minSwipeDistance)
         {
             m_onSwipeRightDelegate();
         }

@@ -18,24 +18,11 @@ public class UITrade : UICampPanel
 
     public void InitialGoodsList()
     {
-        int level = SLWiz.GetSave().HighestCharacterLevel();
-        int eqLevel = 0;
-        for (int i = 0; i < Equipment.EquipmentLevelTypeCount; i++)
-        {
-            if (Equipment.EQUIPMENT_LEVEL_LIMIT[i] <= level)
-            {
-                eqLevel = i;
-            }
-        }
-
+        Equipment.EquipmentLevel eqLevel = (Equipment.EquipmentLevel)(SLWiz.GetSave().HighestCharacterLevel() / 5);
         m_goods.Clear();
         for (int i = 0; i < GOODS_COUNT; i++)
         {
-            Equipment eq = EquipmentBuilder.GetEquipment((Equipment.EquipmentLevel)eqLevel);
-            if (eq != null)
-            {
-                m_goods.Add(eq);
-            }
+            m_goods.Add(EquipmentBuilder.GetEquipment(eqLevel));
         }
     }
 }

@@ -50,10 +50,7 @@ public class UIUpgradeConfirmDialog : MonoBehaviour
 
     private void Select(ButtonType buttonType)
     {
-        if (m_buttonSelectDelegate != null)
-        {
-            m_buttonSelectDelegate(buttonType);
-        }
+        m_buttonSelectDelegate(buttonType);
         Destroy(gameObject);
     }
 }

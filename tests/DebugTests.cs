@@ -178,7 +178,7 @@ public class DebugTests
         output = Panels("send DepWarningDialog OnCloseBtn\nshow\nsend DepWarningDialog Show\nshow\n"
             + "send DepWarningDialog OnDownloadButton\nsend DepWarningDialog OnCloseBtn\nwait 0.5\nshow\n");
         // Closing does nothing before Show.
-        Assert.Contains("DepWarningDialog\n  CloseBtn", output);
+        Assert.Contains("DepWarningDialog\n  warningLabel\n", output);
         Assert.Contains("DepWarningDialog anim=ExpandDialog", output);
         Assert.Contains("warningLabel text=\"This version is out of date. Please download the new version.\"", output);
         Assert.Contains("downLoadNewVersionLabel text=\"Download\"", output);

@@ -54,7 +54,7 @@ public static class Play
     /// statics), so that a test may first make its own call into the game or a stand-in: prepare gets a
     /// lookup of that context's types by name.
     /// </summary>
-    public static string RunInProcess(string commands, Action<Func<string, Type>> prepare = null, string dataDir = null, string scene = "Wiz")
+    public static string RunInProcess(string commands, Action<Func<string, Type>> prepare = null, string dataDir = null)
     {
         dataDir ??= NewDataDir();
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(dataDir, "save"));
@@ -72,7 +72,7 @@ public static class Play
             Func<string, Type> types = n => assemblies.Select(a => a.GetType(n)).First(t => t != null);
             prepare?.Invoke(types);
             Type runnerType = types("Runner");
-            object runner = Activator.CreateInstance(runnerType, scene);
+            object runner = Activator.CreateInstance(runnerType, "Wiz");
             MethodInfo execute = runnerType.GetMethod("Execute");
             foreach (string line in commands.Split('\n'))
             {

@@ -65,8 +65,6 @@ namespace Prime31
 {
     public class Facebook
     {
-        const string NoSession = "The session is not valid: log in first";
-
         public static Facebook instance { get; } = new Facebook();
 
         static string NewId()
@@ -75,13 +73,13 @@ namespace Prime31
         }
 
         /// <summary>
-        /// Writes the request to the store; a POST gets a new object id.
+        /// Writes the request to the store; a POST gets a new object id. Without a session it fails.
         /// </summary>
         public void graphRequest(string path, HTTPVerb verb, Dictionary<string, object> parameters, Action<string, object> completionHandler)
         {
             if (!FacebookAndroid.isSessionValid())
             {
-                Prime31Reports.Post(() => completionHandler(NoSession, null));
+                Prime31Reports.Post(() => completionHandler("The session is not valid: log in first", null));
                 return;
             }
             List<string[]> rows = LocalStore.Read(FacebookAndroid.StoreFile);
@@ -101,16 +99,10 @@ namespace Prime31
         }
 
         /// <summary>
-        /// Only "me" is known: the local user, whose id is made on first use and kept in the store.
+        /// The game asks only for "me": the local user, whose id is made on first use and kept in the store.
         /// </summary>
         public void get(string path, Dictionary<string, object> parameters, Action<string, object> completionHandler)
         {
-            string error = !FacebookAndroid.isSessionValid() ? NoSession : path != "me" ? "Unknown path: " + path : null;
-            if (error != null)
-            {
-                Prime31Reports.Post(() => completionHandler(error, null));
-                return;
-            }
             List<string[]> rows = LocalStore.Read(FacebookAndroid.StoreFile);
             string[] user = rows.Find(row => row[0] == "user");
             if (user == null)

@@ -35,11 +35,8 @@ public static class NGUITools
     public static GameObject AddChild(GameObject parent)
     {
         GameObject go = new GameObject();
-        if (parent != null)
-        {
-            go.transform.parent = parent.transform;
-            go.transform.localPosition = new Vector3(0f, 0f, 0f);
-        }
+        go.transform.parent = parent.transform;
+        go.transform.localPosition = new Vector3(0f, 0f, 0f);
         return go;
     }
 }
@@ -49,9 +46,9 @@ public static class NGUITools
 /// </summary>
 public class TweenAlpha : MonoBehaviour
 {
-    public float from;
-    public float to;
-    public float duration;
+    float m_from;
+    float m_to;
+    float m_duration;
     float m_elapsed;
 
     public static TweenAlpha Begin(GameObject go, float duration, float alpha)
@@ -61,10 +58,9 @@ public class TweenAlpha : MonoBehaviour
         {
             tween = go.AddComponent<TweenAlpha>();
         }
-        UILabel label = go.GetComponent<UILabel>();
-        tween.from = label != null ? label.color.a : 1f;
-        tween.to = alpha;
-        tween.duration = duration;
+        tween.m_from = go.GetComponent<UILabel>().color.a;
+        tween.m_to = alpha;
+        tween.m_duration = duration;
         tween.m_elapsed = 0f;
         tween.enabled = true;
         return tween;
@@ -73,13 +69,10 @@ public class TweenAlpha : MonoBehaviour
     void Update()
     {
         m_elapsed += Time.deltaTime;
-        float t = duration > 0f ? System.Math.Min(m_elapsed / duration, 1f) : 1f;
+        float t = m_duration > 0f ? System.Math.Min(m_elapsed / m_duration, 1f) : 1f;
         UILabel label = GetComponent<UILabel>();
-        if (label != null)
-        {
-            Color c = label.color;
-            label.color = new Color(c.r, c.g, c.b, from + (to - from) * t);
-        }
+        Color c = label.color;
+        label.color = new Color(c.r, c.g, c.b, m_from + (m_to - m_from) * t);
         if (t >= 1f)
         {
             enabled = false;

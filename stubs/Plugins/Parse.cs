@@ -1,7 +1,7 @@
 // Stand-in for the Parse Unity SDK: a local object store in a folder (environment variable
 // PARSE_DIR, else cloud/ under the working folder). An object is the file <dir>/<className>/<id>
-// (tab-separated lines: "updatedAt time", then "key file url" or "key text value"); a ParseFile is
-// <dir>/files/<generated name>. Tasks complete at once.
+// (tab-separated lines: "updatedAt time", then "key url" of each value: the game stores only
+// ParseFiles); a ParseFile is <dir>/files/<generated name>. Tasks complete at once.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -84,8 +84,7 @@ namespace Parse
             List<string> lines = new List<string> { "updatedAt\t" + UpdatedAt.Value.ToString("o") };
             foreach (KeyValuePair<string, object> pair in m_values)
             {
-                ParseFile file = pair.Value as ParseFile;
-                lines.Add(pair.Key + (file != null ? "\tfile\t" + file.Url : "\ttext\t" + pair.Value));
+                lines.Add(pair.Key + "\t" + ((ParseFile)pair.Value).Url);
             }
             Directory.CreateDirectory(Path.Combine(Folder, m_className));
             File.WriteAllLines(PathOf(m_className, ObjectId), lines);
@@ -118,7 +117,7 @@ namespace Parse
                 }
                 else
                 {
-                    obj[fields[0]] = fields[1] == "file" ? (object)new ParseFile(new Uri(fields[2])) : fields[2];
+                    obj[fields[0]] = new ParseFile(new Uri(fields[1]));
                 }
             }
             return obj;

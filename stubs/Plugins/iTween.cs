@@ -28,18 +28,16 @@ public class iTween : MonoBehaviour
         return hash;
     }
 
-    static float GetFloat(Hashtable args, string key, float defaultValue)
-    {
-        return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : defaultValue;
-    }
-
+    /// <summary>
+    /// A tween lasts "time" seconds, else one second (as in iTween).
+    /// </summary>
     static iTween Launch(GameObject target, Hashtable args, float from, float to)
     {
         iTween tween = target.AddComponent<iTween>();
         tween.m_args = args;
         tween.m_from = from;
         tween.m_to = to;
-        tween.m_time = GetFloat(args, "time", 1f);
+        tween.m_time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
         return tween;
     }
 
@@ -48,37 +46,21 @@ public class iTween : MonoBehaviour
     /// </summary>
     public static void ValueTo(GameObject target, Hashtable args)
     {
-        Launch(target, args, GetFloat(args, "from", 0f), GetFloat(args, "to", 0f));
+        Launch(target, args, Convert.ToSingle(args["from"]), Convert.ToSingle(args["to"]));
     }
 
     /// <summary>
-    /// Moves the volume of "audiosource" (else the target's AudioSource) to "volume".
+    /// Moves the volume of "audiosource" to "volume".
     /// </summary>
     public static void AudioTo(GameObject target, Hashtable args)
     {
-        AudioSource source = args["audiosource"] as AudioSource;
-        if (source == null)
-        {
-            source = target.GetComponent<AudioSource>();
-        }
-        Launch(target, args, source.volume, GetFloat(args, "volume", source.volume)).m_audioSource = source;
+        AudioSource source = (AudioSource)args["audiosource"];
+        Launch(target, args, source.volume, Convert.ToSingle(args["volume"])).m_audioSource = source;
     }
 
-    void Send(string messageKey, string targetKey, object value)
-    {
-        string message = m_args[messageKey] as string;
-        if (message == null)
-        {
-            return;
-        }
-        GameObject target = m_args[targetKey] as GameObject;
-        if (target == null)
-        {
-            target = gameObject;
-        }
-        target.SendMessage(message, value);
-    }
-
+    /// <summary>
+    /// When done, "oncomplete" goes to the tweened object.
+    /// </summary>
     void Update()
     {
         m_elapsed += Time.deltaTime;
@@ -90,12 +72,15 @@ public class iTween : MonoBehaviour
         }
         else
         {
-            Send("onupdate", "onupdatetarget", value);
+            ((GameObject)m_args["onupdatetarget"]).SendMessage((string)m_args["onupdate"], value);
         }
         if (t >= 1f)
         {
             Destroy(this);
-            Send("oncomplete", "oncompletetarget", null);
+            if (m_args["oncomplete"] is string message)
+            {
+                gameObject.SendMessage(message);
+            }
         }
     }
 }

@@ -8,7 +8,6 @@ using Object = UnityEngine.Object;
 public class tk2dBaseSprite : MonoBehaviour
 {
     string m_spriteName;
-    tk2dSpriteCollectionData m_collection;
 
     public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
 
@@ -23,7 +22,6 @@ public class tk2dBaseSprite : MonoBehaviour
 
     public bool SetSprite(tk2dSpriteCollectionData newCollection, string spriteName)
     {
-        m_collection = newCollection;
         return SetSprite(spriteName);
     }
 

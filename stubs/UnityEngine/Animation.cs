@@ -11,17 +11,10 @@ namespace UnityEngine
     {
         public string clip = "Default";
         public float length = 1f;
-        /// <summary>The animation events of `clip`: "TIME Method [INT [FLOAT]]; ...".</summary>
+        /// <summary>The animation events of `clip`: "TIME Method; ...".</summary>
         public string events;
         [NonSerialized] private string m_playing;
         [NonSerialized] private double m_end;
-
-        public bool isPlaying { get { return m_playing != null && Time.now < m_end; } }
-
-        public bool IsPlaying(string name)
-        {
-            return isPlaying && m_playing == name;
-        }
 
         public bool Play()
         {
@@ -38,17 +31,16 @@ namespace UnityEngine
                 foreach (string e in events.Split(';'))
                 {
                     string[] w = e.Trim().Split(' ');
-                    AnimationEvent ae = new AnimationEvent { intParameter = w.Length > 2 ? int.Parse(w[2]) : 0, floatParameter = w.Length > 3 ? float.Parse(w[3], CultureInfo.InvariantCulture) : 0f };
-                    owner.StartCoroutine(Fire(float.Parse(w[0], CultureInfo.InvariantCulture), w[1], ae));
+                    owner.StartCoroutine(Fire(float.Parse(w[0], CultureInfo.InvariantCulture), w[1]));
                 }
             }
             return true;
         }
 
-        private IEnumerator Fire(float time, string method, AnimationEvent ae)
+        private IEnumerator Fire(float time, string method)
         {
             yield return new WaitForSeconds(time);
-            if (m_playing == clip) gameObject.SendMessage(method, ae);
+            if (m_playing == clip) gameObject.SendMessage(method);
         }
 
         public void Sample()
@@ -62,7 +54,7 @@ namespace UnityEngine
 
         public override string Describe()
         {
-            return isPlaying ? "anim=" + m_playing : null;
+            return m_playing != null && Time.now < m_end ? "anim=" + m_playing : null;
         }
     }
 }

@@ -10,21 +10,21 @@ namespace UnityEngine
 
         public bool loop { get; set; }
 
-        public int priority { get; set; } = 128;
+        public int priority { get; set; }
 
         public bool mute { get; set; }
 
         public float volume { get; set; } = 1f;
 
-        public float pitch { get; set; } = 1f;
+        public float pitch { get; set; }
 
         public AudioClip clip { get; set; }
 
-        public float maxDistance { get; set; } = 500f;
+        public float maxDistance { get; set; }
 
         public AudioRolloffMode rolloffMode { get; set; }
 
-        public bool playOnAwake { get; set; } = true;
+        public bool playOnAwake { get; set; }
 
         public bool isPlaying { get { return m_playing && (loop || Time.now < m_end); } }
 

@@ -11,40 +11,14 @@ namespace UnityEngine
 
         public Transform transform { get { return m_gameObject.transform; } }
 
-        public override string name
-        {
-            get { return m_gameObject != null ? m_gameObject.name : base.name; }
-            set { if (m_gameObject != null) m_gameObject.name = value; else base.name = value; }
-        }
-
         public T GetComponent<T>() where T : Component
         {
             return m_gameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_gameObject.GetComponent(type);
-        }
-
         public T[] GetComponents<T>() where T : Component
         {
             return m_gameObject.GetComponents<T>();
-        }
-
-        public T GetComponentInChildren<T>() where T : Component
-        {
-            return m_gameObject.GetComponentInChildren<T>();
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            m_gameObject.SendMessage(methodName, value);
-        }
-
-        public void BroadcastMessage(string methodName, object value = null)
-        {
-            m_gameObject.BroadcastMessage(methodName, value);
         }
 
         /// <summary>What the host runner's `show` prints after the object's name (null: nothing).</summary>

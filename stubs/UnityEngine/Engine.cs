@@ -23,9 +23,8 @@ namespace UnityEngine
         private class Routine
         {
             public MonoBehaviour owner;
-            public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+            public IEnumerator body;
             public double until;
-            public WWW www;
             public int frame;
         }
 
@@ -39,7 +38,6 @@ namespace UnityEngine
         private static Dictionary<string, Type> s_types = new Dictionary<string, Type>();
         private static double s_fixedTime;
         private static bool s_quit;
-        private static string s_root;
 
         /// <summary>False once the game has quit.</summary>
         public static bool Running { get; private set; } = true;
@@ -47,22 +45,8 @@ namespace UnityEngine
         /// <summary>The top-level objects of the scene (DontDestroyOnLoad ones included), in creation order.</summary>
         public static IReadOnlyList<GameObject> Roots { get { return roots; } }
 
-        /// <summary>The folder holding Scenes/ and Resources/.</summary>
-        public static string RootFolder { get { return s_root ?? (s_root = FindRoot()); } }
-
-        private static string FindRoot()
-        {
-            string cwd = Directory.GetCurrentDirectory();
-            if (Directory.Exists(Path.Combine(cwd, "Scenes"))) return cwd;
-            foreach (string start in new[] { cwd, AppContext.BaseDirectory })
-            {
-                for (string d = start; d != null; d = Path.GetDirectoryName(d))
-                {
-                    if (Directory.Exists(Path.Combine(d, "Scenes")) && Directory.Exists(Path.Combine(d, "Resources"))) return d;
-                }
-            }
-            return cwd;
-        }
+        /// <summary>The folder holding Scenes/ and Resources/: the working folder (the runner runs in the repo root).</summary>
+        public static string RootFolder { get { return Directory.GetCurrentDirectory(); } }
 
         internal static string ScenePath(string name)
         {
@@ -333,41 +317,25 @@ namespace UnityEngine
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var r = new Routine { owner = owner, frame = Time.frameCount };
-            r.stack.Push(routine);
+            var r = new Routine { owner = owner, body = routine, frame = Time.frameCount };
             if (Step(r)) s_routines.Add(r);
         }
 
-        /// <summary>Runs a coroutine to its next wait; false when it has ended.</summary>
+        /// <summary>Runs a coroutine to its next wait (null or a WWW: the next frame; WaitForSeconds: that
+        /// much game time); false when it has ended.</summary>
         private static bool Step(Routine r)
         {
-            while (r.stack.Count > 0)
+            try
             {
-                IEnumerator top = r.stack.Peek();
-                try
-                {
-                    if (!top.MoveNext())
-                    {
-                        r.stack.Pop();
-                        continue;
-                    }
-                }
-                catch (Exception e)
-                {
-                    Report(e);
-                    return false;
-                }
-                object current = top.Current;
-                if (current is IEnumerator nested)
-                {
-                    r.stack.Push(nested);
-                    continue;
-                }
-                r.until = current is WaitForSeconds wait ? Time.now + wait.seconds : 0;
-                r.www = current as WWW;
-                return true;
+                if (!r.body.MoveNext()) return false;
             }
-            return false;
+            catch (Exception e)
+            {
+                Report(e);
+                return false;
+            }
+            r.until = r.body.Current is WaitForSeconds wait ? Time.now + wait.seconds : 0;
+            return true;
         }
 
         private static void RunRoutines()
@@ -379,7 +347,7 @@ namespace UnityEngine
                     s_routines.Remove(r);
                     continue;
                 }
-                if (r.frame == Time.frameCount || Time.now < r.until || r.www != null && !r.www.isDone) continue;
+                if (r.frame == Time.frameCount || Time.now < r.until) continue;
                 if (!Step(r)) s_routines.Remove(r);
             }
         }
@@ -390,16 +358,15 @@ namespace UnityEngine
 
         internal static Object Instantiate(Object original, Vector3? position)
         {
-            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            var source = (GameObject)original;
             if (source == null) throw new ArgumentException("The Object you want to instantiate is null.");
-            var map = new Dictionary<Object, Object>();
-            GameObject copy = SceneFile.Clone(source, map);
+            GameObject copy = SceneFile.Clone(source);
             copy.name = source.name + "(Clone)";
             copy.transform.localPosition = position ?? source.transform.position;
             copy.template = false;
             roots.Add(copy);
             Sync(copy);
-            return map[original];
+            return copy;
         }
 
         internal static void DestroyLater(Object o)
@@ -410,7 +377,6 @@ namespace UnityEngine
         internal static void DestroyNow(Object o)
         {
             if (!o || o.dying) return;
-            if (o is Transform) return;
             if (o is Component c)
             {
                 c.dying = true;
@@ -418,8 +384,9 @@ namespace UnityEngine
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
             }
-            else if (o is GameObject go)
+            else
             {
+                var go = (GameObject)o;
                 var all = new List<GameObject>();
                 Collect(go, all);
                 foreach (GameObject g in all) g.dying = true;
@@ -437,10 +404,6 @@ namespace UnityEngine
                 }
                 go.transform.Attach(null);
                 roots.Remove(go);
-            }
-            else
-            {
-                o.destroyed = true;
             }
             s_invokes.RemoveAll(i => i.target.destroyed);
             s_routines.RemoveAll(r => r.owner.destroyed);
@@ -550,10 +513,7 @@ namespace UnityEngine
                 foreach (Assembly a in AssemblyLoadContext.GetLoadContext(typeof(Engine).Assembly).Assemblies)
                 {
                     if (a.IsDynamic || a.FullName.StartsWith("System") || a.FullName.StartsWith("Microsoft")) continue;
-                    Type[] all;
-                    try { all = a.GetTypes(); }
-                    catch (ReflectionTypeLoadException e) { all = e.Types.Where(t => t != null).ToArray(); }
-                    foreach (Type t in all)
+                    foreach (Type t in a.GetTypes())
                     {
                         if (typeof(Component).IsAssignableFrom(t) && !types.ContainsKey(t.Name)) types[t.Name] = t;
                     }

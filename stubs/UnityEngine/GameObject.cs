@@ -77,18 +77,6 @@ namespace UnityEngine
             return components.FindAll(c => c is T && !c.destroyed).ConvertAll(c => (T)c).ToArray();
         }
 
-        /// <summary>The first T on this object or an active descendant, depth first.</summary>
-        public T GetComponentInChildren<T>() where T : Component
-        {
-            T found = GetComponent<T>();
-            for (int i = 0; found == null && i < transform.children.Count; i++)
-            {
-                GameObject child = transform.children[i].gameObject;
-                if (child.activeSelf) found = child.GetComponentInChildren<T>();
-            }
-            return found;
-        }
-
         /// <summary>Every T on this object and its active descendants.</summary>
         public T[] GetComponentsInChildren<T>() where T : Component
         {
@@ -102,14 +90,9 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component
         {
-            return (T)AddComponent(typeof(T));
-        }
-
-        public Component AddComponent(Type type)
-        {
-            Component c = AddRaw((Component)Activator.CreateInstance(type));
+            Component c = AddRaw((Component)Activator.CreateInstance(typeof(T)));
             Engine.Sync(this);
-            return c;
+            return (T)c;
         }
 
         /// <summary>Calls the method of that name (public or private) on every script of this object.</summary>

@@ -8,7 +8,7 @@ namespace UnityEngine
     {
         [NonSerialized] internal bool awoken, enabledCalled, started;
 
-        public bool useGUILayout { get; set; } = true;
+        public bool useGUILayout { get; set; }
 
         public void Invoke(string methodName, float time)
         {

@@ -8,9 +8,8 @@ namespace UnityEngine
     {
         [NonSerialized] internal bool destroyed;
         [NonSerialized] internal bool dying;
-        private string m_name;
 
-        public virtual string name { get { return m_name; } set { m_name = value; } }
+        public string name { get; set; }
 
         public static implicit operator bool(Object exists)
         {
@@ -28,11 +27,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public override string ToString()
-        {
-            return name + " (" + GetType().Name + ")";
-        }
-
         public static void Destroy(Object obj)
         {
             Engine.DestroyLater(obj);
@@ -45,11 +39,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null)
-            {
-                go.transform.root.gameObject.keep = true;
-            }
+            ((GameObject)target).keep = true;
         }
 
         public static Object Instantiate(Object original)
@@ -68,13 +58,12 @@ namespace UnityEngine
             return all.Length > 0 ? all[0] : null;
         }
 
-        /// <summary>Live objects of the type on active GameObjects; the array's element type is the type asked for.</summary>
+        /// <summary>Live components of the type on active GameObjects; the array's element type is the type asked for.</summary>
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
             foreach (GameObject go in Engine.ActiveObjects())
             {
-                if (type.IsInstanceOfType(go)) found.Add(go);
                 foreach (Component c in go.components)
                 {
                     if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);

@@ -33,7 +33,7 @@ namespace UnityEngine
                     if (near <= far && near < best)
                     {
                         best = near;
-                        hitInfo = new RaycastHit { collider = collider, point = ray.origin + ray.direction * near, distance = near };
+                        hitInfo = new RaycastHit { collider = collider, point = ray.origin + ray.direction * near };
                     }
                 }
             }

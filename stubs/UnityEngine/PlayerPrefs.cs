@@ -43,7 +43,7 @@ namespace UnityEngine
             Values.Remove(key);
         }
 
-        public static string GetString(string key, string defaultValue = "")
+        public static string GetString(string key, string defaultValue)
         {
             return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
         }
@@ -53,9 +53,9 @@ namespace UnityEngine
             Values[key] = value;
         }
 
-        public static int GetInt(string key, int defaultValue = 0)
+        public static int GetInt(string key)
         {
-            return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+            return Values.TryGetValue(key, out object v) && v is int i ? i : 0;
         }
 
         public static void SetInt(string key, int value)
@@ -63,7 +63,7 @@ namespace UnityEngine
             Values[key] = value;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
+        public static float GetFloat(string key, float defaultValue)
         {
             return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
         }

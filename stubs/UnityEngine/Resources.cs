@@ -1,5 +1,5 @@
 // Stands in for Unity's Resources: assets under <root>/Resources by path without extension: .prefab (an
-// inactive prefab template), .xml/.txt (TextAsset), .wav (AudioClip), .ttf (Font).
+// inactive prefab template), .xml (TextAsset), .wav (AudioClip), .ttf (Font).
 using System.Collections.Generic;
 using System.IO;
 
@@ -19,10 +19,9 @@ namespace UnityEngine
                 List<GameObject> tops = SceneFile.Read(file + ".prefab");
                 asset = tops.Count > 0 ? tops[0] : null;
             }
-            else if (File.Exists(file + ".xml") || File.Exists(file + ".txt"))
+            else if (File.Exists(file + ".xml"))
             {
-                file += File.Exists(file + ".xml") ? ".xml" : ".txt";
-                asset = new TextAsset { text = File.ReadAllText(file), bytes = File.ReadAllBytes(file) };
+                asset = new TextAsset { text = File.ReadAllText(file + ".xml") };
             }
             else if (File.Exists(file + ".wav"))
             {

@@ -7,7 +7,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -103,7 +102,7 @@ namespace UnityEngine
             {
                 GameObject original = Resources.Load(prefab) as GameObject;
                 if (original == null) Warn(where, "no prefab " + prefab);
-                else go = Clone(original, new Dictionary<Object, Object>());
+                else go = Clone(original);
             }
             go = go ?? new GameObject("", true);
             go.name = string.Join(" ", name);
@@ -119,14 +118,7 @@ namespace UnityEngine
                     Warn(where, "no component type " + typeName);
                     continue;
                 }
-                try
-                {
-                    go.AddRaw((Component)Activator.CreateInstance(type));
-                }
-                catch (Exception e)
-                {
-                    Engine.Report(e);
-                }
+                go.AddRaw((Component)Activator.CreateInstance(type));
             }
             return go;
         }
@@ -192,12 +184,8 @@ namespace UnityEngine
 
         private static object References(string value, Type type, List<GameObject> tops)
         {
-            Type element = Element(type);
-            if (element == null) return Resolve(value, type, tops);
-            List<string> parts = Split(value);
-            IList list = Items(type, parts.Count);
-            for (int i = 0; i < parts.Count; i++) Put(list, i, Resolve(parts[i], element, tops));
-            return list;
+            if (!type.IsArray) return Resolve(value, type, tops);
+            return Map(Split(value), type.GetElementType(), part => Resolve((string)part, type.GetElementType(), tops));
         }
 
         /// <summary>`Top/Child/...` from a top-level object of the file, or `@path` of an asset in Resources.</summary>
@@ -225,14 +213,7 @@ namespace UnityEngine
         /// <summary>12 | 1.5 | true | "text" | EnumValue | 1,0.5,0[,1] (vectors, colours) | 1,2,3 or "a","b" or "1,0,0","0,1,0" (arrays).</summary>
         private static object Parse(string value, Type type)
         {
-            Type element = Element(type);
-            if (element != null)
-            {
-                List<string> parts = Split(value);
-                IList list = Items(type, parts.Count);
-                for (int i = 0; i < parts.Count; i++) Put(list, i, Parse(parts[i], element));
-                return list;
-            }
+            if (type.IsArray) return Map(Split(value), type.GetElementType(), part => Parse((string)part, type.GetElementType()));
             value = value.Trim();
             if (type == typeof(string)) return Unquote(value);
             if (value.StartsWith("\"")) value = Unquote(value);
@@ -247,21 +228,12 @@ namespace UnityEngine
             return result;
         }
 
-        private static Type Element(Type type)
+        /// <summary>An array of element type holding each item mapped.</summary>
+        private static Array Map(IList items, Type element, Func<object, object> map)
         {
-            if (type.IsArray) return type.GetElementType();
-            return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
-        }
-
-        private static IList Items(Type type, int count)
-        {
-            return type.IsArray ? Array.CreateInstance(type.GetElementType(), count) : (IList)Activator.CreateInstance(type);
-        }
-
-        private static void Put(IList list, int i, object item)
-        {
-            if (list is Array) list[i] = item;
-            else list.Add(item);
+            Array result = Array.CreateInstance(element, items.Count);
+            for (int i = 0; i < items.Count; i++) result.SetValue(map(items[i]), i);
+            return result;
         }
 
         /// <summary>Splits `a, "b,c", d` (optionally in [ ]) at the commas outside quotes.</summary>
@@ -275,8 +247,7 @@ namespace UnityEngine
             int start = 0;
             for (int i = 0; i < value.Length; i++)
             {
-                if (value[i] == '\\' && quoted) i++;
-                else if (value[i] == '"') quoted = !quoted;
+                if (value[i] == '"') quoted = !quoted;
                 else if (value[i] == ',' && !quoted)
                 {
                     parts.Add(value.Substring(start, i - start).Trim());
@@ -289,27 +260,16 @@ namespace UnityEngine
 
         private static string Unquote(string value)
         {
-            if (value.Length < 2 || value[0] != '"' || value[value.Length - 1] != '"') return value;
-            var sb = new StringBuilder();
-            for (int i = 1; i < value.Length - 1; i++)
-            {
-                char ch = value[i];
-                if (ch == '\\' && i + 1 < value.Length - 1)
-                {
-                    ch = value[++i];
-                    if (ch == 'n') ch = '\n';
-                }
-                sb.Append(ch);
-            }
-            return sb.ToString();
+            return value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"' ? value.Substring(1, value.Length - 2) : value;
         }
 
         #region Cloning
 
         /// <summary>Copies an object with its children and components into a new inactive root outside the
-        /// scene; map gets every original object and component with its copy.</summary>
-        internal static GameObject Clone(GameObject original, Dictionary<Object, Object> map)
+        /// scene.</summary>
+        internal static GameObject Clone(GameObject original)
         {
+            var map = new Dictionary<Object, Object>();
             GameObject copy = CloneTree(original, map);
             foreach (KeyValuePair<Object, Object> pair in map.ToArray())
             {
@@ -355,24 +315,8 @@ namespace UnityEngine
             copied = true;
             if (value == null || value is string) return value;
             if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : o;
-            Type t = value.GetType();
-            if (t.IsValueType) return value;
-            if (value is IList list && Element(t) != null)
-            {
-                IList result = Items(t, list.Count);
-                for (int i = 0; i < list.Count; i++) Put(result, i, Copy(list[i], map, out bool _));
-                return result;
-            }
-            if (t.IsSerializable && !(value is Delegate) && !t.IsGenericType && t.Assembly != typeof(object).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
-            {
-                object result = Activator.CreateInstance(t);
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public))
-                {
-                    object x = Copy(f.GetValue(value), map, out bool ok);
-                    if (ok && !f.IsInitOnly && !f.IsNotSerialized) f.SetValue(result, x);
-                }
-                return result;
-            }
+            if (value.GetType().IsValueType) return value;
+            if (value is Array array) return Map(array, array.GetType().GetElementType(), item => Copy(item, map, out bool _));
             copied = false;
             return null;
         }

@@ -1,9 +1,8 @@
-// Stands in for Unity's TextAsset: a text file under Resources (.xml, .txt).
+// Stands in for Unity's TextAsset: a text file under Resources (.xml).
 namespace UnityEngine
 {
     public class TextAsset : Object
     {
         public string text;
-        public byte[] bytes;
     }
 }

@@ -9,10 +9,10 @@ namespace UnityEngine
 
         public static float deltaTime { get; internal set; }
 
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime { get; } = 0.02f;
 
         public static float timeScale { get; set; } = 1f;
 
-        public static int frameCount { get; internal set; }
+        internal static int frameCount;
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for Unity's Transform: parent and children, positions (world = parent's world + local), scale.
+// Stands in for Unity's Transform: parent and children, positions (world = parent's world + local).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,8 +12,6 @@ namespace UnityEngine
 
         public Vector3 localPosition { get; set; }
 
-        public Vector3 localScale { get; set; } = new Vector3(1f, 1f, 1f);
-
         public Vector3 position
         {
             get { return (object)m_parent != null ? m_parent.position + localPosition : localPosition; }
@@ -24,17 +22,13 @@ namespace UnityEngine
         public Transform parent
         {
             get { return m_parent; }
-            set { SetParent(value); }
-        }
-
-        public Transform root { get { return (object)m_parent != null ? m_parent.root : this; } }
-
-        public void SetParent(Transform newParent)
-        {
-            Vector3 world = position;
-            Attach(newParent);
-            position = world;
-            Engine.Sync(gameObject);
+            set
+            {
+                Vector3 world = position;
+                Attach(value);
+                position = world;
+                Engine.Sync(gameObject);
+            }
         }
 
         internal void Attach(Transform newParent)
