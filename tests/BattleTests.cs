@@ -23,11 +23,7 @@ public class BattleTests
     /// </summary>
     private static string Save(string elements)
     {
-        string dir = Play.NewDataDir();
-        Directory.CreateDirectory(Path.Combine(dir, "save"));
-        File.WriteAllText(Path.Combine(dir, "save", "SaveTrunk.xml"),
-            "<SaveTrunk><m_hasDoneFirstTimeSelectLang>true</m_hasDoneFirstTimeSelectLang>" + elements + "</SaveTrunk>");
-        return dir;
+        return Play.DataDirWithSave(elements);
     }
 
     /// <summary>
@@ -41,7 +37,7 @@ public class BattleTests
 
     private static SaveTrunk Saved(string dir)
     {
-        return (SaveTrunk)new XmlSerializer(typeof(SaveTrunk)).Deserialize(new StringReader(File.ReadAllText(Path.Combine(dir, "save", "SaveTrunk.xml"))));
+        return (SaveTrunk)new XmlSerializer(typeof(SaveTrunk)).Deserialize(new StringReader(File.ReadAllText(Play.SaveFile(dir))));
     }
 
     private static string Between(string output, string from, string to)

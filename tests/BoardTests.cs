@@ -18,20 +18,15 @@ public class BoardTests
     /// </summary>
     private static string Save(string extra = "")
     {
-        string dir = Play.NewDataDir();
-        Directory.CreateDirectory(Path.Combine(dir, "save"));
-        File.WriteAllText(Path.Combine(dir, "save", "SaveTrunk.xml"),
-            "<SaveTrunk><m_hasDoneFirstTimeSelectLang>true</m_hasDoneFirstTimeSelectLang>"
-            + "<m_chapterProgress>1</m_chapterProgress><m_sectionProgress>3</m_sectionProgress>"
+        return Play.DataDirWithSave("<m_chapterProgress>1</m_chapterProgress><m_sectionProgress>3</m_sectionProgress>"
             + "<m_lastPlayedChapter>1</m_lastPlayedChapter><m_lastPlayedSection>2</m_lastPlayedSection>"
             + "<m_characters><SaveCharacter><m_unitID>001</m_unitID></SaveCharacter><SaveCharacter><m_unitID>002</m_unitID></SaveCharacter>"
-            + "</m_characters>" + extra + "</SaveTrunk>");
-        return dir;
+            + "</m_characters>" + extra);
     }
 
     private static string SavedXml(string dir)
     {
-        return File.ReadAllText(Path.Combine(dir, "save", "SaveTrunk.xml"));
+        return File.ReadAllText(Play.SaveFile(dir));
     }
 
     /// <summary>45 flags with the given ones true, as the save keeps achievements.</summary>
@@ -208,7 +203,7 @@ public class BoardTests
         Assert.DoesNotContain("UnlockStoryMode", shows[2]);
 
         // A new install of the save: the store still owns the purchase, and the inventory query finds it.
-        File.WriteAllText(Path.Combine(dir, "save", "SaveTrunk.xml"), SavedXml(dir).Replace(
+        File.WriteAllText(Play.SaveFile(dir), SavedXml(dir).Replace(
             "<m_storyLevelsPurchased>true</m_storyLevelsPurchased>", "<m_storyLevelsPurchased>false</m_storyLevelsPurchased>"));
         output = Play.RunInProcess(settings + "show\nquit\n", types => types("GoogleIAB").GetMethod("AddPurchaseForTest").Invoke(null, new object[] { sku }), dir);
 

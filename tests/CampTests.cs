@@ -15,20 +15,15 @@ public class CampTests
     /// </summary>
     private static string Save(int chapter, int section, int lastChapter, int lastSection, string extra = "")
     {
-        string dir = Play.NewDataDir();
-        Directory.CreateDirectory(Path.Combine(dir, "save"));
-        File.WriteAllText(Path.Combine(dir, "save", "SaveTrunk.xml"),
-            "<SaveTrunk><m_hasDoneFirstTimeSelectLang>true</m_hasDoneFirstTimeSelectLang>"
-            + "<m_chapterProgress>" + chapter + "</m_chapterProgress><m_sectionProgress>" + section + "</m_sectionProgress>"
+        return Play.DataDirWithSave("<m_chapterProgress>" + chapter + "</m_chapterProgress><m_sectionProgress>" + section + "</m_sectionProgress>"
             + "<m_lastPlayedChapter>" + lastChapter + "</m_lastPlayedChapter><m_lastPlayedSection>" + lastSection + "</m_lastPlayedSection>"
             + "<m_characters><SaveCharacter><m_unitID>001</m_unitID></SaveCharacter><SaveCharacter><m_unitID>002</m_unitID></SaveCharacter>"
-            + "</m_characters>" + extra + "</SaveTrunk>");
-        return dir;
+            + "</m_characters>" + extra);
     }
 
     private static string SavedXml(string dir)
     {
-        return File.ReadAllText(Path.Combine(dir, "save", "SaveTrunk.xml"));
+        return File.ReadAllText(Play.SaveFile(dir));
     }
 
     /// <summary>Normal main line complete, sub chapter A too: the advance layout with Papa and UFO02.</summary>

@@ -25,6 +25,20 @@ public static class Play
         return dir;
     }
 
+    /// <summary>A fresh data dir whose save has the language chosen and these save elements.</summary>
+    public static string DataDirWithSave(string elements)
+    {
+        string dir = NewDataDir();
+        Directory.CreateDirectory(Path.Combine(dir, "save"));
+        File.WriteAllText(SaveFile(dir), "<SaveTrunk><m_hasDoneFirstTimeSelectLang>true</m_hasDoneFirstTimeSelectLang>" + elements + "</SaveTrunk>");
+        return dir;
+    }
+
+    public static string SaveFile(string dataDir)
+    {
+        return Path.Combine(dataDir, "save", "SaveTrunk.xml");
+    }
+
     public static string Run(string commands, string dataDir = null, string scene = null)
     {
         dataDir ??= NewDataDir();
