@@ -48,8 +48,7 @@ public class UIMapSectionNode : MonoBehaviour
 			m_levelText.SetStr(string.Empty);		
 		}
 		
-		// Only chapter 3 section 1 has a purchase lock, and it only toggles the lock object.
-		// OnNodeBtn does not check it.
+		// Only chapter 3 section 1 has a purchase lock; OnNodeBtn ignores the press while it shows.
 		if(m_chapter == 3 && m_section == 1)
 		{
 			if(!SLWiz.GetSave().IsStoryLevelsPurchased())
@@ -119,7 +118,7 @@ public class UIMapSectionNode : MonoBehaviour
 	
 	private void OnNodeBtn()
 	{
-		if(m_onSectionNodeSelectDelegate != null)
+		if(m_onSectionNodeSelectDelegate != null && !(m_lock && m_lock.activeSelf))
 		{
 			m_onSectionNodeSelectDelegate(m_lineType, m_chapter, m_section);
 		}

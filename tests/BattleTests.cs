@@ -104,6 +104,23 @@ public class BattleTests
         Assert.DoesNotContain("Fight:", output);
     }
 
+    /// <summary>
+    /// Main 3-1 shows its purchase lock while the story levels are unpaid, and a press on it starts
+    /// nothing; once the store holds the purchase, the same press starts the level.
+    /// </summary>
+    [Fact]
+    public void LockedStoryLevelStartsOnlyOncePurchased()
+    {
+        string dir = Save("<m_chapterProgress>3</m_chapterProgress><m_sectionProgress>2</m_sectionProgress><m_lastPlayedChapter>3</m_lastPlayedChapter>"
+            + "<m_lastPlayedSection>1</m_lastPlayedSection>" + Party);
+        string press = Enter + OpenMap + "send M3/1 OnNodeBtn\nwait 8\nquit\n";
+        string output = Play.Run(press, dir);
+        Assert.DoesNotContain("[scene] Play", output);
+
+        output = Play.RunInProcess(press, types => types("GoogleIAB").GetMethod("AddPurchaseForTest").Invoke(null, new object[] { "lorrato.unlock.allstorylevels" }), dir);
+        Assert.Contains("[scene] Play", output);
+    }
+
     [Fact]
     public void LostTutorialLevelFeedsThePartyShowsMissionFailedAndGoesToTheTitle()
     {
