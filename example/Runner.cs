@@ -7,7 +7,8 @@ using UnityEngine;
 /// The host runner: does what Unity's player does for a user (frames, taps, keys), driven by commands:
 /// wait S | send OBJECT METHOD [ARG] | tap OBJECT | key NAME | gui LABEL | type TEXT | input OBJECT TEXT |
 /// show | quit. Every command but wait and show is followed by one frame. OBJECT is the name or path
-/// (`Parent/Child`) of an active object; a name also finds its `(Clone)`.
+/// (`Parent/Child`) of an active object; a name also finds its `(Clone)`. send takes only what a button
+/// sends to the object or a public method of its scripts.
 /// </summary>
 public class Runner
 {
@@ -46,7 +47,9 @@ public class Runner
                     return false;
                 case "send":
                     GameObject target = Lookup(rest, out string[] send);
-                    if (target != null && send.Length > 0) target.SendMessage(send[0], send.Length > 1 ? Arg(send[1]) : null);
+                    if (target == null || send.Length == 0) break;
+                    if (Engine.Pressable(target, send[0])) target.SendMessage(send[0], send.Length > 1 ? Arg(send[1]) : null);
+                    else System.Console.Out.WriteLine("[runner] no button sends " + send[0] + " to " + target.name);
                     break;
                 case "tap":
                     GameObject tapped = Lookup(rest, out string[] _);

@@ -111,7 +111,8 @@ public class CampTests
     [Fact]
     public void PlotShowsSpeakersHidesTheCampUiAndRestoresIt()
     {
-        string output = Play.Run(Enter + "send Camp PlayPlotDialogue \"0010101\"\nwait 0.2\nshow\n"
+        // The first line stays past the one-second fade of the camp music, so the music is off when the plot ends.
+        string output = Play.Run(Enter + "send Camp PlayPlotDialogue \"0010101\"\nwait 1.2\nshow\n"
             + "tap PlotDialogue(Clone)\nwait 0.2\nshow\ntap PlotDialogue(Clone)\nwait 0.2\ntap PlotDialogue(Clone)\nwait 1\nshow\n"
             + "send Camp PlayPlotDialogue \"nope\"\nquit\n", Save(1, 1, 0, 2));
         Assert.Contains("Cannot play plot: nope", output);
@@ -149,11 +150,20 @@ public class CampTests
     [Fact]
     public void UnpaidDonationShowsTheBlockerThenTipUnsuccessful()
     {
-        string output = Play.Run(Enter + "tap UFO02\nwait 3\ntap NPCLineTrigger\nwait 0.3\nsend DonateDialog(Clone) OnL1Btn\nwait 0.1\nshow\nwait 1.5\nshow\nquit\n", CompleteSave());
+        string dir = CompleteSave();
+        string output = Play.Run(Enter + "tap UFO02\nwait 3\ntap NPCLineTrigger\nwait 0.3\nsend DonateDialog(Clone) OnL1Btn\nwait 0.1\nshow\nwait 1.5\nshow\n"
+            + "send Camp OnDonateSuccessL1 true\nsend Camp RewardSouvenirL2\nsend CampSceneMage OnStoryLevelsPurchased true\nwait 1.5\nquit\n", dir);
         string[] shows = output.Split("> show");
         Assert.Contains("WorkingBlocker(Clone)", shows[1]);
         Assert.DoesNotContain("WorkingBlocker(Clone)", shows[2]);
         Assert.Contains("notifyText text=\"The gift did not go through.\"", shows[2]);
+
+        // No button sends the store's answers: the runner refuses them, as a player can't reach them.
+        Assert.Contains("[runner] no button sends OnDonateSuccessL1 to Camp", output);
+        Assert.Contains("[runner] no button sends OnStoryLevelsPurchased to CampSceneMage", output);
+        Assert.DoesNotContain("Purchase complete", output);
+        Assert.DoesNotContain("<m_additionID>as", SavedXml(dir));
+        Assert.DoesNotContain("<m_storyLevelsPurchased>true", SavedXml(dir));
     }
 
     [Fact]

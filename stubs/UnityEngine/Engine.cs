@@ -271,6 +271,13 @@ namespace UnityEngine
             return any;
         }
 
+        /// <summary>What a player can make reach this object: a message that a button of the scene and prefab
+        /// files sends to it, or a public method of one of its scripts.</summary>
+        public static bool Pressable(GameObject go, string name)
+        {
+            return go.buttons.Contains(name) || go.components.Exists(c => c is MonoBehaviour && Array.Exists(Methods(c.GetType(), name), m => m.IsPublic));
+        }
+
         private static object Convert(object value, Type type)
         {
             if (value == null) return type.IsValueType ? Activator.CreateInstance(type) : null;

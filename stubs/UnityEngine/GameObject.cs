@@ -10,6 +10,7 @@ namespace UnityEngine
         internal bool template;   // a root outside the scene: a prefab asset, or a file still being read
         internal bool keep;       // DontDestroyOnLoad
         internal bool m_active = true;
+        internal readonly List<string> buttons = new List<string>();   // messages that buttons send to this object
 
         public GameObject() : this("New Game Object")
         {

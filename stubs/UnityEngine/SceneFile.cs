@@ -1,5 +1,6 @@
 // Stands in for Unity's serialised scene and prefab assets: reads the text format of DESIGN.md ("Prefab and
-// scene files") and copies objects as Unity's serialisation does when it instantiates.
+// scene files") and copies objects as Unity's serialisation does when it instantiates. A line `<- A, B` under
+// an object names the messages that buttons send to it (Unity keeps them in the buttons' components).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -40,9 +41,15 @@ namespace UnityEngine
                 if (s.Length == 0 || s.StartsWith("//")) continue;
                 string where = Path.GetFileName(file) + ":" + (i + 1);
                 int depth = (text.Length - s.Length) / 2;
-                if (depth > stack.Count || s[0] == '.' && depth == 0)
+                bool buttons = s.StartsWith("<-");
+                if (depth > stack.Count || (s[0] == '.' || buttons) && depth == 0)
                 {
                     Warn(where, "bad indentation");
+                    continue;
+                }
+                if (buttons)
+                {
+                    stack[depth - 1].buttons.AddRange(Split(s.Substring(2)));
                     continue;
                 }
                 if (s[0] == '.')
@@ -281,6 +288,7 @@ namespace UnityEngine
         private static GameObject CloneTree(GameObject original, Dictionary<Object, Object> map)
         {
             var go = new GameObject(original.name, true) { tag = original.tag, m_active = original.m_active };
+            go.buttons.AddRange(original.buttons);
             map[original] = go;
             map[original.transform] = go.transform;
             foreach (Component c in original.components)
