@@ -28,11 +28,10 @@ public class TitleSceneMage : SceneMage
             if (Input.GetKeyUp(KeyCode.Escape))
             {
                 float t = Time.time;
-                // A second press within 0.5 s toggles the leave dialog and ends the pair, so the
-                // next press starts a new window.
+                // A second press within 0.5 s toggles the leave dialog. The timestamp is not
+                // updated on that press, so later presses inside the same window keep toggling.
                 if (t - m_lastEscPressTime <= 0.5f)
                 {
-                    m_lastEscPressTime = -1f;
                     if (!m_showingLeaveGameDialog)
                     {
                         ShowLeaveGameDialog();

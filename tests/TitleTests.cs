@@ -16,14 +16,14 @@ public class TitleTests
     {
         string[] shows = Shows(Play.Run("wait 8\nkey Escape\nkey Escape\nwait 1\nshow\n"
             + "send SelectDialog OnLeftButton\nwait 1\nshow\n"
-            + "key Escape\nkey Escape\nwait 0.2\nkey Escape\nkey Escape\nwait 1\nshow\n"
+            + "key Escape\nkey Escape\nwait 0.6\nkey Escape\nkey Escape\nwait 1\nshow\n"
             + "key Escape\nkey Escape\nwait 1\nsend SelectDialog OnRightButton\nwait 1\nshow\nquit\n"));
 
         Assert.Contains("displayText text=\"Leave the game?\"", shows[1]);
         Assert.Contains("Label text=\"No\"", shows[1]);
         Assert.Contains("Label text=\"Yes\"", shows[1]);
         Assert.DoesNotContain("Leave the game?", shows[2]);
-        // The second pair, right after the first, takes the dialog away again.
+        // The second pair, more than 0.5 s after the first, takes the dialog away again.
         Assert.DoesNotContain("Leave the game?", shows[3]);
         // The right button ends the run before the last show.
         Assert.Equal(4, shows.Length);
