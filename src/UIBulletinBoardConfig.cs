@@ -4,8 +4,6 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 
 	//Body
 	public tk2dSprite m_chekboxBtn;
-	public tk2dSprite m_bgmMuteBtn;
-	public tk2dSprite m_seMuteBtn;
 
 	public UILabel	m_showBattleHealthbarText;
 
@@ -61,8 +59,6 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 			m_chekboxBtn.SetSprite("checkbox_b");
 		else
 			m_chekboxBtn.SetSprite("checkbox_a");
-		m_bgmMuteBtn.SetSprite(Ekho.GetBGMMute() ? "checkbox_b" : "checkbox_a");
-		m_seMuteBtn.SetSprite(Ekho.GetSEMute() ? "checkbox_b" : "checkbox_a");
 
 		//Config
 		//. DisplayHealthbar_InBattle
@@ -319,21 +315,6 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 			m_stRef.SaveConfig();
 			m_chekboxBtn.SetSprite("checkbox_b");
 		}
-	}
-
-	/// <summary>
-	/// Mute switches; Ekho keeps them in PlayerPrefs.
-	/// </summary>
-	void OnBGMMuteBtn()
-	{
-		Ekho.SetBGMMute(!Ekho.GetBGMMute());
-		m_bgmMuteBtn.SetSprite(Ekho.GetBGMMute() ? "checkbox_b" : "checkbox_a");
-	}
-
-	void OnSEMuteBtn()
-	{
-		Ekho.SetSEMute(!Ekho.GetSEMute());
-		m_seMuteBtn.SetSprite(Ekho.GetSEMute() ? "checkbox_b" : "checkbox_a");
 	}
 
 	void OnDeleteSaveBtn()

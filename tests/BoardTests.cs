@@ -145,14 +145,11 @@ public class BoardTests
     {
         string dir = Save();
         string settings = Enter + OpenBoard + "send Tabs OnTabButton3\n";
-        string output = Play.Run(settings + "send Config OnSEMuteBtn\nsend Config OnBGMMuteBtn\nsend Config OnCheckbtnBtn\n"
+        string output = Play.Run(settings + "send Config OnCheckbtnBtn\n"
             + "send Tabs OnTabButton0\nsend Tabs OnTabButton3\nsend Config OnFBBtn\nwait 2\nshow\nsend Config OnFBBtn\nwait 1\n"
             + "send SelectDialog OnRightButton\nsend Config OnRateUsBtn\nwait 4\nshow\nsend Config OnSouvenirBtn\nwait 2\nshow\nquit\n", dir);
         string[] shows = output.Split("> show");
 
-        Assert.DoesNotContain("[audio] SE_Tab", output.Substring(output.IndexOf("OnSEMuteBtn")));
-        Assert.Contains("seMuteBtn sprite=checkbox_b", shows[1]);
-        Assert.Contains("bgmMuteBtn sprite=checkbox_b", shows[1]);
         Assert.Contains("chekboxBtn sprite=checkbox_a", shows[1]);
         Assert.Contains("Label text=\"Facebook connected\"", shows[1]);
         Assert.Contains("Label text=\"Facebook not connected\"", shows[2]);
@@ -164,11 +161,8 @@ public class BoardTests
         Assert.Contains("<m_showPlayerHeadHealthbarInBattle>false</m_showPlayerHeadHealthbarInBattle>", saved);
         Assert.Matches("<m_fbUserID>\\d+</m_fbUserID>", saved);
 
-        // The mutes are kept after a restart; deleting the save after the confirm starts a new game.
-        output = Play.Run(settings + "show\nsend Config OnDeleteSaveBtn\nwait 1\nsend SelectDialog OnRightButton\nwait 1\n", dir);
-        Assert.DoesNotContain("[audio] SE_", output);
-        Assert.DoesNotContain("[audio] BGM_", output);
-        Assert.Contains("seMuteBtn sprite=checkbox_b", output);
+        // Deleting the save after the confirm starts a new game.
+        output = Play.Run(settings + "send Config OnDeleteSaveBtn\nwait 1\nsend SelectDialog OnRightButton\nwait 1\n", dir);
         Assert.Contains("[quit]", output);
         Assert.Contains("<m_chapterProgress>0</m_chapterProgress>", SavedXml(dir));
     }
