@@ -10,11 +10,10 @@ public abstract class Equipment {
 	public enum EquipmentLevel { Level0, Level5, Level10, Level15, Level20, Level25, Level30 }
 
 	/// <summary>
-	/// This and EQUIPMENT_QUALITY_VALUE_MULTI are indexed by EquipmentQuality; keep one entry per
-	/// quality in enum order.
+	/// This and EQUIPMENT_QUALITY_VALUE_MULTI are indexed by EquipmentQuality; keep seven entries
+	/// in enum order.
 	/// </summary>
-	public static Color[] COLOR_OF_EQ_QUALITY = new Color[] { Util.ColorConvert(128,128,128),
-		Util.ColorConvert(255,255,255), 
+	public static Color[] COLOR_OF_EQ_QUALITY = new Color[] { Util.ColorConvert(255,255,255), 
 		Util.ColorConvert(0,255,44),
 		Util.ColorConvert(0,34,255),		
 		Util.ColorConvert(100,0,165),
@@ -22,10 +21,10 @@ public abstract class Equipment {
 		Util.ColorConvert(255,215,0),		
 		Util.ColorConvert(0,0,0)  };
 	
-	public static float[] EQUIPMENT_QUALITY_VALUE_MULTI = new float[] { 0.5f, 1.0f, 1.5f,4.0f,8.0f,16.0f,30f,100.0f};
+	public static float[] EQUIPMENT_QUALITY_VALUE_MULTI = new float[] { 1.0f, 1.5f,4.0f,8.0f,16.0f,30f,100.0f};
 
-	public static int EquipmentQualityTypeCount = 8;
-	public enum EquipmentQuality { Trash, Normal, Superior, Rare, Epic, Legendary, Unique, Souvenir }
+	public static int EquipmentQualityTypeCount = 7;
+	public enum EquipmentQuality { Trash = -1, Normal, Superior, Rare, Epic, Legendary, Unique, Souvenir }
 	
 	public enum EquipmentType { Armor, Weapon, Trinket }
 

@@ -22,7 +22,7 @@ public static class EquipmentBuilder {
 	}
 	
 	/// <summary>
-	/// Random quality from Trash to Epic; Legendary and above never come from here.
+	/// Random quality from Normal to Epic; Legendary and above never come from here.
 	/// </summary>
 	public static Equipment GetEquipment(Equipment.EquipmentLevel eqLevel) {
 		return GetEquipment(eqLevel, (Equipment.EquipmentQuality)Random.Range(0, (int)Equipment.EquipmentQuality.Legendary));

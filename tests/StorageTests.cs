@@ -180,7 +180,6 @@ public class StorageTests
         Assert.Equal(Equipment.EquipmentQuality.Epic, epic.Quality());
         Assert.Equal(800, epic.BuyValue());
         Assert.Equal(80, epic.SellValue());
-        Assert.Equal(25, EquipmentBuilder.GetEquipment("t00", Equipment.EquipmentQuality.Trash).BuyValue());
 
         for (int i = 0; i < 20; i++)
         {
