@@ -310,7 +310,7 @@ namespace UnityEngine
                 if (inv.target.destroyed) continue;
                 if (!Call(inv.target, inv.method))
                 {
-                    Debug.LogError("Trying to Invoke method: " + inv.target.GetType().Name + "." + inv.method + " couldn't be called.");
+                    Debug.LogError("Invoke: " + inv.target.GetType().Name + " has no method " + inv.method);
                 }
             }
         }
@@ -359,7 +359,7 @@ namespace UnityEngine
         internal static Object Instantiate(Object original, Vector3? position)
         {
             var source = (GameObject)original;
-            if (source == null) throw new ArgumentException("The Object you want to instantiate is null.");
+            if (source == null) throw new ArgumentException("Instantiate: no object to copy");
             GameObject copy = SceneFile.Clone(source);
             copy.name = source.name + "(Clone)";
             copy.transform.localPosition = position ?? source.transform.position;

@@ -100,7 +100,7 @@ namespace UnityEngine
         {
             if (activeInHierarchy && !Engine.Send(this, methodName, value))
             {
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+                Debug.LogError("SendMessage: no script on " + name + " has " + methodName);
             }
         }
 
