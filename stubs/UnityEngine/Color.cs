@@ -44,10 +44,5 @@ namespace UnityEngine
         {
             return o is Color c && c == this;
         }
-
-        public override int GetHashCode()
-        {
-            return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1;
-        }
     }
 }

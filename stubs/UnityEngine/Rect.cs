@@ -1,19 +1,10 @@
-// Stands in for Unity's Rect.
+// Stands in for Unity's Rect (only as GUILayout.BeginArea's area, which draws nothing).
 namespace UnityEngine
 {
     public struct Rect
     {
-        public float x;
-        public float y;
-        public float width;
-        public float height;
-
         public Rect(float x, float y, float width, float height)
         {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
         }
     }
 }

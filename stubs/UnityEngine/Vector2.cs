@@ -21,15 +21,5 @@ namespace UnityEngine
         {
             return !(lhs == rhs);
         }
-
-        public override bool Equals(object o)
-        {
-            return o is Vector2 v && v == this;
-        }
-
-        public override int GetHashCode()
-        {
-            return x.GetHashCode() ^ y.GetHashCode() << 2;
-        }
     }
 }
