@@ -1,10 +1,8 @@
-using UnityEngine;
 using System.Collections.Generic;
-using System.IO;
 using System.Xml.Serialization;
 
 /// <summary>
-/// Every weapon, armour and trinket addition (ResourcePath.AdditionXMLFile), read once and kept.
+/// Every weapon, armour and trinket addition (ResourcePath.AdditionXMLFile), read and kept by Hermes.
 /// </summary>
 [XmlRoot("AC")]
 public class AdditionCollection
@@ -17,16 +15,4 @@ public class AdditionCollection
 
     [XmlElement("T")]
     public List<TrinketAdditionData> m_trinketAdditions = new List<TrinketAdditionData>();
-
-    private static AdditionCollection s_loaded;
-
-    public static AdditionCollection Get()
-    {
-        if (s_loaded == null)
-        {
-            TextAsset ta = Resources.Load(ResourcePath.AdditionXMLFile) as TextAsset;
-            s_loaded = (AdditionCollection)new XmlSerializer(typeof(AdditionCollection)).Deserialize(new StringReader(ta.text));
-        }
-        return s_loaded;
-    }
 }

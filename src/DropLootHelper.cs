@@ -15,7 +15,7 @@ public static class DropLootHelper
     public static void GetRandomSouvenirArmor(ref string equipmentID, ref string additionID)
     {
         PickSouvenirAdditions();
-        List<ArmorData> armors = EquipmentCollection.Get().m_armors;
+        List<ArmorData> armors = Hermes.GetEquipmentCollection().m_armors;
         equipmentID = armors[Random.Range(0, armors.Count)].m_ID;
         additionID = m_souvenirArmorAdditions[Random.Range(0, m_souvenirArmorAdditions.Count)];
     }
@@ -23,7 +23,7 @@ public static class DropLootHelper
     public static void GetRandomSouvenirWeapon(ref string equipmentID, ref string additionID)
     {
         PickSouvenirAdditions();
-        List<WeaponData> weapons = EquipmentCollection.Get().m_weapons;
+        List<WeaponData> weapons = Hermes.GetEquipmentCollection().m_weapons;
         equipmentID = weapons[Random.Range(0, weapons.Count)].m_ID;
         additionID = m_souvenirWeaponAdditions[Random.Range(0, m_souvenirWeaponAdditions.Count)];
     }
@@ -31,7 +31,7 @@ public static class DropLootHelper
     public static void GetRandomSouvenirTrinket(ref string equipmentID, ref string additionID)
     {
         PickSouvenirAdditions();
-        List<TrinketData> trinkets = EquipmentCollection.Get().m_trinkets;
+        List<TrinketData> trinkets = Hermes.GetEquipmentCollection().m_trinkets;
         equipmentID = trinkets[Random.Range(0, trinkets.Count)].m_ID;
         additionID = m_souvenirTrinketAdditions[Random.Range(0, m_souvenirTrinketAdditions.Count)];
     }
@@ -47,7 +47,7 @@ public static class DropLootHelper
     {
         if (m_souvenirArmorAdditions == null)
         {
-            AdditionCollection ac = AdditionCollection.Get();
+            AdditionCollection ac = Hermes.GetAdditionCollection();
             m_souvenirArmorAdditions = ac.m_armorAdditions.FindAll(a => a.m_quality == Equipment.EquipmentQuality.Souvenir).ConvertAll(a => a.m_ID);
             m_souvenirWeaponAdditions = ac.m_weaponAdditions.FindAll(a => a.m_quality == Equipment.EquipmentQuality.Souvenir).ConvertAll(a => a.m_ID);
             m_souvenirTrinketAdditions = ac.m_trinketAdditions.FindAll(a => a.m_quality == Equipment.EquipmentQuality.Souvenir).ConvertAll(a => a.m_ID);

@@ -11,7 +11,7 @@ public static class EquipmentBuilder {
 	}
 	
 	public static Equipment GetEquipment(string ID, Equipment.EquipmentQuality quality) {		
-		AdditionCollection ac = AdditionCollection.Get();
+		AdditionCollection ac = Hermes.GetAdditionCollection();
 		if(Hermes.GetWeaponData(ID) != null)
 			return new Weapon(Hermes.GetWeaponData(ID), RandomOf(ac.m_weaponAdditions.FindAll(a => a.m_quality == quality)));
 		if(Hermes.GetArmorData(ID) != null)
@@ -29,7 +29,7 @@ public static class EquipmentBuilder {
 	}
 	
 	public static Equipment GetEquipment(Equipment.EquipmentLevel eqLevel, Equipment.EquipmentQuality quality) {
-		EquipmentCollection ec = EquipmentCollection.Get();
+		EquipmentCollection ec = Hermes.GetEquipmentCollection();
 		List<string> ids = ec.m_weapons.FindAll(d => d.m_eqLevel == eqLevel).ConvertAll(d => d.m_ID);
 		ids.AddRange(ec.m_armors.FindAll(d => d.m_eqLevel == eqLevel).ConvertAll(d => d.m_ID));
 		ids.AddRange(ec.m_trinkets.FindAll(d => d.m_eqLevel == eqLevel).ConvertAll(d => d.m_ID));

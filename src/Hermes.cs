@@ -18,6 +18,8 @@ public static class Hermes
     private static StageCollection m_stageCollection = null;
     private static UnitDataCollection m_unitDataCollection = null;
     private static SkillSpecific m_skillSpecific = null;
+    private static EquipmentCollection m_equipmentCollection = null;
+    private static AdditionCollection m_additionCollection = null;
 
     /// <summary>
     /// An XML file from Resources through XmlSerializer.
@@ -122,34 +124,52 @@ public static class Hermes
         return unitData;
     }
 
+    public static EquipmentCollection GetEquipmentCollection()
+    {
+        if (m_equipmentCollection == null)
+        {
+            m_equipmentCollection = LoadXML<EquipmentCollection>(ResourcePath.EquipmentXMLFile);
+        }
+        return m_equipmentCollection;
+    }
+
+    public static AdditionCollection GetAdditionCollection()
+    {
+        if (m_additionCollection == null)
+        {
+            m_additionCollection = LoadXML<AdditionCollection>(ResourcePath.AdditionXMLFile);
+        }
+        return m_additionCollection;
+    }
+
     public static WeaponData GetWeaponData(string id)
     {
-        return EquipmentCollection.Get().m_weapons.Find(d => d.m_ID == id);
+        return GetEquipmentCollection().m_weapons.Find(d => d.m_ID == id);
     }
 
     public static WeaponAdditionData GetWeaponAdditionData(string id)
     {
-        return AdditionCollection.Get().m_weaponAdditions.Find(d => d.m_ID == id);
+        return GetAdditionCollection().m_weaponAdditions.Find(d => d.m_ID == id);
     }
 
     public static ArmorData GetArmorData(string id)
     {
-        return EquipmentCollection.Get().m_armors.Find(d => d.m_ID == id);
+        return GetEquipmentCollection().m_armors.Find(d => d.m_ID == id);
     }
 
     public static ArmorAdditionData GetArmorAdditionData(string id)
     {
-        return AdditionCollection.Get().m_armorAdditions.Find(d => d.m_ID == id);
+        return GetAdditionCollection().m_armorAdditions.Find(d => d.m_ID == id);
     }
 
     public static TrinketData GetTrinketData(string id)
     {
-        return EquipmentCollection.Get().m_trinkets.Find(d => d.m_ID == id);
+        return GetEquipmentCollection().m_trinkets.Find(d => d.m_ID == id);
     }
 
     public static TrinketAdditionData GetTrinketAdditionData(string id)
     {
-        return AdditionCollection.Get().m_trinketAdditions.Find(d => d.m_ID == id);
+        return GetAdditionCollection().m_trinketAdditions.Find(d => d.m_ID == id);
     }
 
     public static void PreloadChapterCollection()
@@ -184,6 +204,8 @@ public static class Hermes
         m_stageCollection = null;
         m_unitDataCollection = null;
         m_skillSpecific = null;
+        m_equipmentCollection = null;
+        m_additionCollection = null;
     }
 
     /// <summary>
