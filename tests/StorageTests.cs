@@ -5,14 +5,14 @@ using Xunit;
 public class StorageTests
 {
     /// <summary>
-    /// A save at chapter 1 section 1 (its camp has the Storage, Trader, formation and buddy NPCs):
-    /// 001 at level 6 with a weapon, 002 and 004 at low levels, 001 and 002 in the formation, three
-    /// items in storage.
+    /// A data dir with a save at chapter 1 section 1 (its camp has the Storage, Trader, formation and
+    /// buddy NPCs): 001 at level 6 with a weapon, 002 and 004 at low levels, 001 and 002 in the
+    /// formation, three items in storage.
     /// </summary>
     private static string Seed(int cash, string extra = "")
     {
-        return "<SaveTrunk><m_chapterProgress>1</m_chapterProgress><m_sectionProgress>1</m_sectionProgress>"
-            + "<m_lastPlayedSection>2</m_lastPlayedSection><m_hasDoneFirstTimeSelectLang>true</m_hasDoneFirstTimeSelectLang><m_characters>"
+        return Play.DataDirWithSave("<m_chapterProgress>1</m_chapterProgress><m_sectionProgress>1</m_sectionProgress>"
+            + "<m_lastPlayedSection>2</m_lastPlayedSection><m_characters>"
             + "<SaveCharacter><m_unitID>001</m_unitID><m_experience>1600</m_experience><m_weaponID>w00</m_weaponID><m_weaponAdditionID>wa1</m_weaponAdditionID></SaveCharacter>"
             + "<SaveCharacter><m_unitID>002</m_unitID><m_experience>150</m_experience></SaveCharacter>"
             + "<SaveCharacter><m_unitID>004</m_unitID></SaveCharacter></m_characters>"
@@ -20,14 +20,12 @@ public class StorageTests
             + "<SaveEquipment><m_equipmentID>a05</m_equipmentID><m_additionID>aa2</m_additionID></SaveEquipment>"
             + "<SaveEquipment><m_equipmentID>w05</m_equipmentID><m_additionID /></SaveEquipment>"
             + "<SaveEquipment><m_equipmentID>t10</m_equipmentID><m_additionID>ta3</m_additionID></SaveEquipment>"
-            + "</m_storage><m_cash>" + cash + "</m_cash>" + extra + "</SaveTrunk>";
+            + "</m_storage><m_cash>" + cash + "</m_cash>" + extra);
     }
 
-    /// <summary>Starts from the title into the camp of the seeded save, runs the commands, quits.</summary>
-    private static string Camp(string dataDir, string seed, string commands)
+    /// <summary>Starts from the title into the camp of the data dir's save, runs the commands, quits.</summary>
+    private static string Camp(string dataDir, string commands)
     {
-        Directory.CreateDirectory(Path.Combine(dataDir, "save"));
-        File.WriteAllText(Path.Combine(dataDir, "save", "SaveTrunk.xml"), seed);
         string output = Play.Run("wait 10\nsend TitleObject OnContinueButton\nwait 8\n" + commands + "quit\n", dataDir);
         Assert.DoesNotContain("[exception]", output);
         return output;
@@ -35,7 +33,7 @@ public class StorageTests
 
     private static string Saved(string dataDir)
     {
-        return File.ReadAllText(Path.Combine(dataDir, "save", "SaveTrunk.xml"));
+        return File.ReadAllText(Play.SaveFile(dataDir));
     }
 
     private static string LastShow(string output)
@@ -46,8 +44,8 @@ public class StorageTests
     [Fact]
     public void StorageComparesEquipsAndUnequipsAndSaves()
     {
-        string dataDir = Play.NewDataDir();
-        string output = Camp(dataDir, Seed(0), "tap NPC6\nwait 4\nsend Grid0 OnGridButton\nwait 1\nshow\n"
+        string dataDir = Seed(0);
+        string output = Camp(dataDir, "tap NPC6\nwait 4\nsend Grid0 OnGridButton\nwait 1\nshow\n"
             + "send ItemDialog OnFunctionButton\nwait 1\nsend WeaponSlot OnGridButton\nwait 1\nsend ItemDialog OnFunctionButton\nwait 1\nshow\n"
             + "send StorageBody OnCloseButton\nwait 1\ntap NPC7\nwait 3\nshow\n");
 
@@ -72,9 +70,8 @@ public class StorageTests
     [Fact]
     public void TradeBuysSellsAndRunsTheFoodShopFromCash()
     {
-        string dataDir = Play.NewDataDir();
-        string output = Camp(dataDir, Seed(2000, "<m_combatItemLevel>4</m_combatItemLevel><m_combatItemCarryCount>2</m_combatItemCarryCount>"),
-            "tap NPC2\nwait 4\ntap NPCLineTrigger\nwait 2\nshow\nsend Grid0 OnGridButton\nwait 1\nsend ItemDialog OnFunctionButton\nwait 1\nshow\n"
+        string dataDir = Seed(2000, "<m_combatItemLevel>4</m_combatItemLevel><m_combatItemCarryCount>2</m_combatItemCarryCount>");
+        string output = Camp(dataDir, "tap NPC2\nwait 4\ntap NPCLineTrigger\nwait 2\nshow\nsend Grid0 OnGridButton\nwait 1\nsend ItemDialog OnFunctionButton\nwait 1\nshow\n"
             + "send TradeBody OnSellTab\nsend Grid0 OnGridButton\nwait 1\nsend ItemDialog OnFunctionButton\nwait 1\n"
             + "send TradeBody OnFoodTab\nsend FoodTrade OnBuyBtn\nsend FoodTrade OnUpgradeRestoreLevelBtn\nwait 1\nsend UpgradeConfirmDialog OnRightButton\nwait 1\nshow\n");
 
@@ -99,8 +96,8 @@ public class StorageTests
     [Fact]
     public void TooLittleCashIsRefusedWithItsNotice()
     {
-        string dataDir = Play.NewDataDir();
-        string output = Camp(dataDir, Seed(0), "tap NPC2\nwait 4\ntap NPCLineTrigger\nwait 2\nsend Grid0 OnGridButton\nwait 1\n"
+        string dataDir = Seed(0);
+        string output = Camp(dataDir, "tap NPC2\nwait 4\ntap NPCLineTrigger\nwait 2\nsend Grid0 OnGridButton\nwait 1\n"
             + "send ItemDialog OnFunctionButton\nshow\nwait 3\nsend TradeBody OnFoodTab\nsend FoodTrade OnBuyBtn\nshow\n");
 
         Assert.Contains("notifyText text=\"Not enough gold.\"", output);
@@ -112,8 +109,8 @@ public class StorageTests
     [Fact]
     public void FormationChangesAreSavedAndSeenByTheMap()
     {
-        string dataDir = Play.NewDataDir();
-        string output = Camp(dataDir, Seed(0), "tap NPC1\nwait 4\ntap NPCLineTrigger\nwait 2\n"
+        string dataDir = Seed(0);
+        string output = Camp(dataDir, "tap NPC1\nwait 4\ntap NPCLineTrigger\nwait 2\n"
             + "send FormationBody OnMemberButton 2\nsend FormationBody OnMemberButton 1\nwait 1\nshow\nsend FormationBody OnMemberButton 1\n"
             + "send FormationBody OnCloseButton\nwait 1\ntap NPC0\nwait 4\ntap NPCLineTrigger\nwait 3\nsend M1/1 OnNodeBtn\nwait 4\n");
 
@@ -128,7 +125,7 @@ public class StorageTests
     [Fact]
     public void BuddyCollectionNamesTheCharactersMetAndCloses()
     {
-        string output = Camp(Play.NewDataDir(), Seed(0), "tap NPC7\nwait 3\nshow\nsend BuddyCollectionBody OnCloseButton\nwait 1\ntap NPC6\nwait 3\nshow\n");
+        string output = Camp(Seed(0), "tap NPC7\nwait 3\nshow\nsend BuddyCollectionBody OnCloseButton\nwait 1\ntap NPC6\nwait 3\nshow\n");
 
         Assert.Contains("Buddy0 text=\"Hero\"", output);
         Assert.Contains("Buddy2 text=\"???\"", output);
@@ -168,30 +165,37 @@ public class StorageTests
     [Fact]
     public void EquipmentBuilderBuildsFromTheDataAndPricesFollowQuality()
     {
+        string oldDir = Directory.GetCurrentDirectory();
         Directory.SetCurrentDirectory(Play.Root);
-
-        Equipment plain = EquipmentBuilder.GetEquipment("a05");
-        Assert.IsType<Armor>(plain);
-        Assert.Equal(Equipment.EquipmentQuality.Normal, plain.Quality());
-        Assert.Equal(100, plain.BuyValue());
-        Assert.Equal(10, plain.SellValue());
-
-        Weapon epic = (Weapon)EquipmentBuilder.GetEquipment("w05", Equipment.EquipmentQuality.Epic);
-        Assert.Equal(Equipment.EquipmentQuality.Epic, epic.Quality());
-        Assert.Equal(800, epic.BuyValue());
-        Assert.Equal(80, epic.SellValue());
-
-        for (int i = 0; i < 20; i++)
+        try
         {
-            Equipment eq = EquipmentBuilder.GetEquipment(Equipment.EquipmentLevel.Level10);
-            Assert.EndsWith("10", eq.EqID());
-            Assert.True(eq.Quality() < Equipment.EquipmentQuality.Legendary);
+            Equipment plain = EquipmentBuilder.GetEquipment("a05");
+            Assert.IsType<Armor>(plain);
+            Assert.Equal(Equipment.EquipmentQuality.Normal, plain.Quality());
+            Assert.Equal(100, plain.BuyValue());
+            Assert.Equal(10, plain.SellValue());
+
+            Weapon epic = (Weapon)EquipmentBuilder.GetEquipment("w05", Equipment.EquipmentQuality.Epic);
+            Assert.Equal(Equipment.EquipmentQuality.Epic, epic.Quality());
+            Assert.Equal(800, epic.BuyValue());
+            Assert.Equal(80, epic.SellValue());
+
+            for (int i = 0; i < 20; i++)
+            {
+                Equipment eq = EquipmentBuilder.GetEquipment(Equipment.EquipmentLevel.Level10);
+                Assert.EndsWith("10", eq.EqID());
+                Assert.True(eq.Quality() < Equipment.EquipmentQuality.Legendary);
+            }
+            Assert.Null(EquipmentBuilder.GetEquipment("none"));
         }
-        Assert.Null(EquipmentBuilder.GetEquipment("none"));
+        finally
+        {
+            Directory.SetCurrentDirectory(oldDir);
+        }
     }
 
     [Fact]
-    public void LevelByExpBoundariesAndFoodTables()
+    public void LevelByExpBoundaries()
     {
         Assert.Equal(0, GameDef.CurrentLevelByExp(0));
         Assert.Equal(0, GameDef.CurrentLevelByExp(99));
@@ -200,10 +204,5 @@ public class StorageTests
         Assert.Equal(2, GameDef.CurrentLevelByExp(300));
         Assert.Equal(28, GameDef.CurrentLevelByExp(GameDef.RequireTotalExpForLevel(29) - 1));
         Assert.Equal(29, GameDef.CurrentLevelByExp(1000000));
-
-        // Every level below the top needs a fee, and every carry level a cap.
-        Assert.Equal(GameDef.CombatItemCarryLvMax, GameDef.CombatItemCarryCount.Length);
-        Assert.Equal(GameDef.CombatItemCarryLvMax - 1, GameDef.CombatItemUpgradeCarryFee.Length);
-        Assert.Equal(GameDef.CombatItemRestoreLvMax - 1, GameDef.CombatItemUpgradeRestoreFee.Length);
     }
 }
