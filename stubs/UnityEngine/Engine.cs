@@ -460,7 +460,7 @@ namespace UnityEngine
             }
             if (!File.Exists(ScenePath(name)))
             {
-                Debug.LogError("Level '" + name + "' could not be loaded: no file " + ScenePath(name));
+                Debug.LogError("LoadLevel: no scene file " + ScenePath(name));
                 return;
             }
             List<GameObject> tops = SceneFile.Read(ScenePath(name));
