@@ -76,7 +76,7 @@ public class UIBulletinBoardScoreSum : MonoBehaviour {
 		if(LorratoGPGS.IsSignedIn()){
 			m_loginObject.SetActive(false);
 			m_playerInfoObject.SetActive(true);
-			m_signOutBtnObject.SetActive(false);
+			m_signOutBtnObject.SetActive(true);
 
 
 			//get rank

@@ -134,6 +134,7 @@ public class BoardTests
         Assert.Contains("scoreLabel text=\"Total score: 1500\"", shows[1]);
         Assert.Contains("Hint text=\"Sign in to Google Play Games", shows[1]);
         Assert.Contains("Rank text=\"World rank: 1\"", shows[2]);
+        Assert.Contains("signOutBtnObject", shows[2]);
         Assert.DoesNotContain("Hint", shows[2]);
         Assert.Contains("[gpgs] leaderboard", shows[2]);
         Assert.Contains("Hint text=", shows[3]);
