@@ -172,6 +172,22 @@ public static class LorratoFBUser {
 		}
 	}
 
+	/// <summary>
+	/// Ignored, with no callback, unless initialized and idle.
+	/// </summary>
+	public static void ShowAppRequestDialog(ActionResultDelegate showAppRequestDialogCompleteDelegate) {
+		if(m_initialed && m_currentActionType == ActionType.None) {
+			m_currentActionType = ActionType.AppRequestDialog;
+			m_showAppRequestDialogCompleteDelegate = showAppRequestDialogCompleteDelegate;
+			
+			var parameters = new Dictionary<string, string>() {
+				{ "message", "Come and play with me!" }
+			};
+			
+			FacebookAndroid.showAppRequestDialog(parameters, ShowAppRequestDialogHandler);
+		}
+	}
+
 	public static void ShowAppRequestDialogHandler(string dialogResultUrl) {
 		if(m_initialed && m_currentActionType == ActionType.AppRequestDialog) {
 			m_currentActionType = ActionType.None;

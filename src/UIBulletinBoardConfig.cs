@@ -380,6 +380,7 @@ public class UIBulletinBoardConfig : MonoBehaviour {
 	
 	void OnInviteFriendsBtn()
 	{
+		LorratoFBUser.ShowAppRequestDialog(InviteFriendsResult);
 	}
 
 	private void InviteFriendsResult(bool b)

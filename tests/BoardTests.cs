@@ -175,6 +175,15 @@ public class BoardTests
     }
 
     [Fact]
+    public void InviteFriendsShowsTheAppRequestDialog()
+    {
+        string output = Play.Run(Enter + OpenBoard + "send Tabs OnTabButton3\nsend Config OnInviteFriendsBtn\nwait 1\nquit\n", Save());
+
+        Assert.Contains("[facebook] app request dialog {\"message\":", output);
+        Assert.Contains("dialog completed with url: local://apprequest/", output);
+    }
+
+    [Fact]
     public void UnpaidStoryLevelsStayLockedAndTheFailureShows()
     {
         string dir = Save();

@@ -1,7 +1,8 @@
 // Stand-in for the Prime31 Social Networking plug-in (Facebook for Android): signs in one local
 // user and keeps the session, the user and the Graph requests in a small local store, facebook.txt
 // under Application.persistentDataPath (tab-separated lines: "user id name", "token token",
-// "POST path id params", "DELETE path params"). Answers come on a later frame.
+// "POST path id params", "DELETE path params"). The app-request (invite) dialog prints what it was
+// asked. Answers come on a later frame.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -39,6 +40,15 @@ public static class FacebookAndroid
         List<string[]> rows = LocalStore.Read(StoreFile);
         rows.RemoveAll(row => row[0] == "token");
         LocalStore.Write(StoreFile, rows);
+    }
+
+    /// <summary>
+    /// The invite dialog: prints what it was asked and completes with the address of a new request.
+    /// </summary>
+    public static void showAppRequestDialog(Dictionary<string, string> parameters, Action<string> completionHandler)
+    {
+        System.Console.WriteLine("[facebook] app request dialog " + Json.encode(parameters));
+        Prime31Reports.Post(() => completionHandler("local://apprequest/" + Guid.NewGuid().ToString("N")));
     }
 
     public static string getAccessToken()
