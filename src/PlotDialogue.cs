@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 /// <summary>
 /// Plays a plot (ResourcePath.PlotXMLDir + plot ID): each line shows its speaker's name and the
 /// speaker's character on its side; a tap goes to the next line, and after the last one the finish
-/// delegate runs.
+/// delegate runs. Its screen-wide collider takes taps only while a plot plays.
 /// </summary>
 public class PlotDialogue : MonoBehaviour
 {
@@ -33,6 +33,7 @@ public class PlotDialogue : MonoBehaviour
         m_lines = (PlotLine[])new XmlSerializer(typeof(PlotLine[]), new XmlRootAttribute("Plot")).Deserialize(new StringReader(textAsset.text));
         m_onFinish = onFinish;
         m_playing = true;
+        GetComponent<Collider>().enabled = true;
         m_lineIndex = 0;
         m_leftCharacter.SetTransparant();
         m_rightCharacter.SetTransparant();
@@ -52,6 +53,7 @@ public class PlotDialogue : MonoBehaviour
             else
             {
                 m_playing = false;
+                GetComponent<Collider>().enabled = false;
                 m_onFinish();
             }
         }

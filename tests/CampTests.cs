@@ -113,8 +113,8 @@ public class CampTests
     {
         string output = Play.Run(Enter + "send Camp PlayPlotDialogue \"0010101\"\nwait 0.2\nshow\n"
             + "tap PlotDialogue(Clone)\nwait 0.2\nshow\ntap PlotDialogue(Clone)\nwait 0.2\ntap PlotDialogue(Clone)\nwait 1\nshow\n"
-            + "send Camp PlayPlotDialogue \"nope\"\nquit\n", Save(1, 1, 0, 2));
-        Assert.Contains("Cannot play plot: nope", output);
+            + "send Camp PlayPlotDialogue \"0099999\"\ntap NPC3\nwait 1\nshow\nquit\n", Save(1, 1, 0, 2));
+        Assert.Contains("Cannot play plot: 0099999", output);
         string[] shows = output.Split("> show");
         Assert.Contains("speakerName text=\"Wanderer\"", shows[1]);
         Assert.Contains("line text=\"Strangers in my woods?\"", shows[1]);
@@ -124,6 +124,8 @@ public class CampTests
         Assert.Contains("[audio] BGM_Camp", shows[2]);
         Assert.Contains("cashDisplay", shows[3]);
         Assert.DoesNotContain("PlotDialogue(Clone)", shows[3]);
+        // An unknown plot plays nothing and leaves the NPCs answering.
+        Assert.Contains("LineBubble(Clone) text=\"Nice night for a walk.\"", shows[4]);
     }
 
     [Fact]
