@@ -8,7 +8,8 @@ using System.Collections.Generic;
 /// front member, each at its own attack interval (UnitLevelData.m_aSpd seconds) for its attack minus
 /// the defender's defence, at least 1. Defeated enemies drop coins, experience and sometimes equipment
 /// on the ground layer, which the party picks up by walking over them. The level is won when every
-/// enemy is down and lost when the whole party is.
+/// enemy is down and lost when the whole party is. Party members fight with the max HP, attack,
+/// defence and attack interval their saved items give them, as the storage shows (EquippedUnitStats).
 /// </summary>
 public class LevelDirector : MonoBehaviour
 {
@@ -121,8 +122,8 @@ public class LevelDirector : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the stage and lines up the party (formation order, levels from experience) and the
-    /// section's enemies (at the section level).
+    /// Sets the stage and lines up the party (formation order, levels from experience, saved items)
+    /// and the section's enemies (at the section level).
     /// </summary>
     public void Preload(ChapterCollection.LineType lineType, SectionData sectionData, int chapter, int section, SectionData.Mode mode)
     {
@@ -141,6 +142,8 @@ public class LevelDirector : MonoBehaviour
             Fighter member = Spawn(character.m_unitID, GameDef.CurrentLevelByExp(character.m_experience) + 1,
                 PARTY_FRONT_X - m_memberSpacing * i, m_st.m_showPlayerHeadHealthbarInBattle);
             member.m_character = character;
+            member.m_stats = EquippedStats(member, character);
+            SetHP(member, member.m_stats.m_maxHP);
             m_party.Add(member);
         }
 
@@ -246,6 +249,19 @@ public class LevelDirector : MonoBehaviour
 
         SetHP(fighter, fighter.m_stats.m_maxHP);
         return fighter;
+    }
+
+    /// <summary>
+    /// The level row with max HP, attack, defence and attack interval of EquippedUnitStats built from
+    /// the character's saved items (an empty ID is an empty slot).
+    /// </summary>
+    private static UnitLevelData EquippedStats(Fighter fighter, SaveCharacter character)
+    {
+        Weapon weapon = string.IsNullOrEmpty(character.WeaponID()) ? null : new Weapon(Hermes.GetWeaponData(character.WeaponID()), Hermes.GetWeaponAdditionData(character.WeaponAdditionID()));
+        Armor armor = string.IsNullOrEmpty(character.ArmorID()) ? null : new Armor(Hermes.GetArmorData(character.ArmorID()), Hermes.GetArmorAdditionData(character.ArmorAdditionID()));
+        Trinket trinket = string.IsNullOrEmpty(character.TrinketID()) ? null : new Trinket(Hermes.GetTrinketData(character.TrinketID()), Hermes.GetTrinketAdditionData(character.TrinketAdditionID()));
+        EquippedUnitStats stats = new EquippedUnitStats(fighter.m_unitData, fighter.m_stats, armor, weapon, trinket);
+        return new UnitLevelData { m_level = fighter.m_level, m_rng = fighter.m_stats.m_rng, m_maxHP = stats.MaxHP, m_atk = stats.Atk, m_def = stats.Def, m_aSpd = stats.ASpd };
     }
 
     private void SetHP(Fighter fighter, int hp)

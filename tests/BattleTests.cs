@@ -127,6 +127,16 @@ public class BattleTests
     }
 
     [Fact]
+    public void GearOfThePartyCountsInBattle()
+    {
+        string fight = Enter + "send LoadingObject OnContinueButton\nwait 4\ntap Tutorial0\nwait 1\ntap Tutorial1\nwait 6\nshow\nquit\n";
+        string member = "<m_characters><SaveCharacter><m_unitID>001</m_unitID>{0}</SaveCharacter></m_characters><m_formation><string>001</string></m_formation>";
+        string bare = Play.Run(fight, Save(string.Format(member, "")));
+        string geared = Play.Run(fight, Save(string.Format(member, "<m_weaponID>w30</m_weaponID><m_armorID>a30</m_armorID><m_trinketID>t30</m_trinketID>")));
+        Assert.True(HP(geared) > HP(bare));
+    }
+
+    [Fact]
     public void WonAdvanceLevelSavesTheClearAndTheCampMapShowsIt()
     {
         string dir = Save("<m_chapterProgress>2</m_chapterProgress><m_sectionProgress>1</m_sectionProgress><m_hasSwitchToInstanceMode>true</m_hasSwitchToInstanceMode>"
