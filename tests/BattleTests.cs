@@ -144,6 +144,16 @@ public class BattleTests
     }
 
     [Fact]
+    public void GearOfThePartyCountsInBattle()
+    {
+        string fight = Enter + "send LoadingObject OnContinueButton\nwait 4\ntap Tutorial0\nwait 1\ntap Tutorial1\nwait 6\nshow\nquit\n";
+        string member = "<m_characters><SaveCharacter><m_unitID>001</m_unitID>{0}</SaveCharacter></m_characters><m_formation><string>001</string></m_formation>";
+        string bare = Play.Run(fight, Save(string.Format(member, "")));
+        string geared = Play.Run(fight, Save(string.Format(member, "<m_weaponID>w30</m_weaponID><m_armorID>a30</m_armorID><m_trinketID>t30</m_trinketID>")));
+        Assert.True(HP(geared) > HP(bare));
+    }
+
+    [Fact]
     public void WonAdvanceLevelSavesTheClearAndTheCampMapShowsIt()
     {
         string dir = Save("<m_chapterProgress>2</m_chapterProgress><m_sectionProgress>1</m_sectionProgress><m_hasSwitchToInstanceMode>true</m_hasSwitchToInstanceMode>"
@@ -191,11 +201,12 @@ public class BattleTests
 
     /// <summary>
     /// Every unit a battle can field (the party characters and the sections' enemies) has unit data
-    /// with a row for each level experience reaches, and a character prefab.
+    /// with a row for each level experience reaches, a character prefab and a name.
     /// </summary>
     [Fact]
-    public void EveryBattleUnitHasLevelRowsAndAPrefab()
+    public void EveryBattleUnitHasLevelRowsAPrefabAndAName()
     {
+        Directory.SetCurrentDirectory(Play.Root);
         string data = Path.Combine(Play.Root, "Resources", "Data", "Nonlocalized");
         UnitDataCollection units = (UnitDataCollection)new XmlSerializer(typeof(UnitDataCollection)).Deserialize(File.OpenRead(Path.Combine(data, "UnitData", "UnitData.xml")));
         ChapterCollection chapters = (ChapterCollection)new XmlSerializer(typeof(ChapterCollection)).Deserialize(File.OpenRead(Path.Combine(data, "ChapterData", "ChapterData.xml")));
@@ -207,6 +218,7 @@ public class BattleTests
             Assert.True(units.GetUnitData(id, ref unit), id);
             Assert.Equal(Enumerable.Range(1, GameDef.CurrentLevelByExp(int.MaxValue) + 1), unit.m_unitLevelDataList.Select(u => u.m_level));
             Assert.True(File.Exists(Path.Combine(Play.Root, "Resources", "Prefabs", "Characters", unit.m_characterID + ".prefab")), id);
+            Assert.NotEqual(id + "_name", Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Unit, GameDef.Language.en, id + "_name"));
         }
     }
 }

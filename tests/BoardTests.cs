@@ -134,6 +134,7 @@ public class BoardTests
         Assert.Contains("scoreLabel text=\"Total score: 1500\"", shows[1]);
         Assert.Contains("Hint text=\"Sign in to Google Play Games", shows[1]);
         Assert.Contains("Rank text=\"World rank: 1\"", shows[2]);
+        Assert.Contains("signOutBtnObject", shows[2]);
         Assert.DoesNotContain("Hint", shows[2]);
         Assert.Contains("[gpgs] leaderboard", shows[2]);
         Assert.Contains("Hint text=", shows[3]);
@@ -165,6 +166,15 @@ public class BoardTests
         output = Play.Run(settings + "send Config OnDeleteSaveBtn\nwait 1\nsend SelectDialog OnRightButton\nwait 1\n", dir);
         Assert.Contains("[quit]", output);
         Assert.Contains("<m_chapterProgress>0</m_chapterProgress>", SavedXml(dir));
+    }
+
+    [Fact]
+    public void InviteFriendsShowsTheAppRequestDialog()
+    {
+        string output = Play.Run(Enter + OpenBoard + "send Tabs OnTabButton3\nsend Config OnInviteFriendsBtn\nwait 1\nquit\n", Save());
+
+        Assert.Contains("[facebook] app request dialog {\"message\":", output);
+        Assert.Contains("dialog completed with url: local://apprequest/", output);
     }
 
     [Fact]
