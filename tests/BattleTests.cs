@@ -206,7 +206,6 @@ public class BattleTests
     [Fact]
     public void EveryBattleUnitHasLevelRowsAPrefabAndAName()
     {
-        Directory.SetCurrentDirectory(Play.Root);
         string data = Path.Combine(Play.Root, "Resources", "Data", "Nonlocalized");
         UnitDataCollection units = (UnitDataCollection)new XmlSerializer(typeof(UnitDataCollection)).Deserialize(File.OpenRead(Path.Combine(data, "UnitData", "UnitData.xml")));
         ChapterCollection chapters = (ChapterCollection)new XmlSerializer(typeof(ChapterCollection)).Deserialize(File.OpenRead(Path.Combine(data, "ChapterData", "ChapterData.xml")));
@@ -218,7 +217,7 @@ public class BattleTests
             Assert.True(units.GetUnitData(id, ref unit), id);
             Assert.Equal(Enumerable.Range(1, GameDef.CurrentLevelByExp(int.MaxValue) + 1), unit.m_unitLevelDataList.Select(u => u.m_level));
             Assert.True(File.Exists(Path.Combine(Play.Root, "Resources", "Prefabs", "Characters", unit.m_characterID + ".prefab")), id);
-            Assert.NotEqual(id + "_name", Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Unit, GameDef.Language.en, id + "_name"));
+            Play.InRoot(() => Assert.NotEqual(id + "_name", Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Unit, GameDef.Language.en, id + "_name")));
         }
     }
 }

@@ -219,9 +219,7 @@ public class BoardTests
     [Fact]
     public void ArchiveReachesPlotsUpToTheOpenSection()
     {
-        string oldDir = Directory.GetCurrentDirectory();
-        Directory.SetCurrentDirectory(Play.Root);
-        try
+        Play.InRoot(() =>
         {
             SaveTrunk st = new SaveTrunk();
             st.m_chapterProgress = 0;
@@ -231,10 +229,6 @@ public class BoardTests
             Assert.Equal(new[] { "0000101" }, Hermes.GetDialogueIDsToProgress(st));
             st.m_chapterProgress = 1;
             Assert.Equal(new[] { "0000101", "0000201", "0010101" }, Hermes.GetDialogueIDsToProgress(st));
-        }
-        finally
-        {
-            Directory.SetCurrentDirectory(oldDir);
-        }
+        });
     }
 }

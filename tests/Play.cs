@@ -34,6 +34,21 @@ public static class Play
         return dir;
     }
 
+    /// <summary>Runs body in the repo root, where the game reads its Resources, and puts the working folder back.</summary>
+    public static void InRoot(Action body)
+    {
+        string oldDir = Directory.GetCurrentDirectory();
+        Directory.SetCurrentDirectory(Root);
+        try
+        {
+            body();
+        }
+        finally
+        {
+            Directory.SetCurrentDirectory(oldDir);
+        }
+    }
+
     public static string SaveFile(string dataDir)
     {
         return Path.Combine(dataDir, "save", "SaveTrunk.xml");

@@ -165,9 +165,7 @@ public class StorageTests
     [Fact]
     public void EquipmentBuilderBuildsFromTheDataAndPricesFollowQuality()
     {
-        string oldDir = Directory.GetCurrentDirectory();
-        Directory.SetCurrentDirectory(Play.Root);
-        try
+        Play.InRoot(() =>
         {
             Equipment plain = EquipmentBuilder.GetEquipment("a05");
             Assert.IsType<Armor>(plain);
@@ -187,11 +185,7 @@ public class StorageTests
                 Assert.True(eq.Quality() < Equipment.EquipmentQuality.Legendary);
             }
             Assert.Null(EquipmentBuilder.GetEquipment("none"));
-        }
-        finally
-        {
-            Directory.SetCurrentDirectory(oldDir);
-        }
+        });
     }
 
     [Fact]
