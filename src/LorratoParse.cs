@@ -46,14 +46,14 @@ public class LorratoParse : MonoBehaviour {
 	public void UploadSaveTrunkToParse(OnActionFinishDelegate onUploadFinishDelegate) {
 		m_onUploadFinishDelegate = onUploadFinishDelegate;
 		ParseFile file = new ParseFile(FILE_NAME, Encoding.UTF8.GetBytes(SLWiz.GetSaveXML()));
-		// The file save is not awaited; the object save below is the only task polled.
-		file.SaveAsync();
 		if (m_saveObj == null)
 			m_saveObj = new ParseObject(SAVE_OBJECT_CLASS_NAME);
 		m_saveObj[FILE_KEY] = file;
+		ParseObject saveObj = m_saveObj;
 		CancelInvoke("CheckUploadFinish");
 		InvokeRepeating("CheckUploadFinish", 0, .1f);
-		m_uploadSaveTrunkTask = m_saveObj.SaveAsync().ContinueWith(t => UploadComplete(t));
+		// The object is saved only once its file is; a failed file save fails the upload.
+		m_uploadSaveTrunkTask = file.SaveAsync().ContinueWith(f => f.IsCompletedSuccessfully ? saveObj.SaveAsync() : f).Unwrap().ContinueWith(t => UploadComplete(t));
 	}
 
 	/// <summary>
@@ -116,7 +116,15 @@ public class LorratoParse : MonoBehaviour {
 
 	#region UPLOAD SAVE TRUNK TO PARSE
 
-	void UploadComplete(Task task) {}
+	/// <summary>
+	/// The continuation itself always completes, so a failed save is reported through a null
+	/// m_saveObj.
+	/// </summary>
+	void UploadComplete(Task task) {
+		if (task.IsFaulted || task.IsCanceled) {
+			m_saveObj = null;
+		}
+	}
 
 	void CheckUploadFinish() {
 		if (m_uploadSaveTrunkTask != null) {
@@ -195,16 +203,24 @@ public class LorratoParse : MonoBehaviour {
 	IEnumerator DownloadFromUrl(Uri Url) {
 		WWW request = new WWW(Url.AbsoluteUri);
 		// Yielding a WWW suspends the coroutine until the download finishes.
+		ParseObject saveObj = m_saveObj;
 		yield return request; // Wait till the download is done
 		
+		// A failed download keeps both the local save and the backup.
+		if (!string.IsNullOrEmpty(request.error)) {
+			if (m_onOverrideFinishDelegate != null)
+				m_onOverrideFinishDelegate(false, "--", "--");
+			m_saveObj = null;
+			yield break;
+		}
 		// The downloaded text replaces the local save before the backup is deleted.
 		SLWiz.OverrideFromXMLString(request.text);
-		if (m_saveObj != null) {
-			m_saveObj.DeleteAsync();
+		if (saveObj != null) {
+			saveObj.DeleteAsync();
 		}
 
 		if (m_onOverrideFinishDelegate != null) {
-			m_onOverrideFinishDelegate(true, m_saveObj.ObjectId, m_saveObj.UpdatedAt.ToString());
+			m_onOverrideFinishDelegate(true, saveObj.ObjectId, saveObj.UpdatedAt.ToString());
 		}
 		m_saveObj = null;
 	}

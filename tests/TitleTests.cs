@@ -101,4 +101,31 @@ public class TitleTests
         // The stored id is cleared, so a new upload is asked for again.
         Assert.Contains("displayText text=\"セーブをアップロードしますか？この端末のセーブは初期化されます。\"", down[4]);
     }
+
+    [Fact]
+    public void CloudSaveKeepsTheLocalSaveAndTheBackupWhenATransferFails()
+    {
+        const string Upload = "wait 10\nsend TitleObject OnCloudBtn\nwait 0.5\nsend CloudSLDialog OnSaveBtn\nwait 0.5\n"
+            + "send SelectDialog OnRightButton\nwait 1.9\nshow\nquit\n";
+        string dataDir = Play.DataDirWithSave("<m_chapterProgress>1</m_chapterProgress>");
+        // The file store cannot be written, so the object that would hold the save is not written either.
+        Directory.CreateDirectory(Path.Combine(dataDir, "cloud"));
+        File.WriteAllText(Path.Combine(dataDir, "cloud", "files"), "");
+        string[] failed = Shows(Play.Run(Upload, dataDir));
+        Assert.Contains("notifyText text=\"Upload failed\"", failed[1]);
+        Assert.Contains("<m_chapterProgress>1</m_chapterProgress>", File.ReadAllText(Play.SaveFile(dataDir)));
+        Assert.False(Directory.Exists(Path.Combine(dataDir, "cloud", "Save")));
+
+        // A backup whose file cannot be downloaded is kept, and so is the local save.
+        File.Delete(Path.Combine(dataDir, "cloud", "files"));
+        string id = Regex.Match(Shows(Play.Run(Upload, dataDir))[1], "ObjectID text=\"(\\w+)\"").Groups[1].Value;
+        foreach (string file in Directory.GetFiles(Path.Combine(dataDir, "cloud", "files"))) File.Delete(file);
+        string save = File.ReadAllText(Play.SaveFile(dataDir));
+        string[] down = Shows(Play.Run("wait 10\nsend TitleObject OnCloudBtn\nwait 1.9\nsend CloudSLDialog OnLoadBtn\nwait 0.5\n"
+            + "input saveIDLabel " + id + "\nsend CloudLoadingDialog OnDownloadBtn\nwait 1.9\nshow\nquit\n", dataDir));
+        Assert.Contains("notifyText text=\"Download failed\"", down[1]);
+        Assert.DoesNotContain("WorkingBlocker", down[1]);
+        Assert.True(File.Exists(Path.Combine(dataDir, "cloud", "Save", id)));
+        Assert.Equal(save, File.ReadAllText(Play.SaveFile(dataDir)));
+    }
 }

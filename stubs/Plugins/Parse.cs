@@ -1,7 +1,8 @@
 // Stand-in for the Parse Unity SDK: a local object store in a folder (environment variable
 // PARSE_DIR, else cloud/ under the working folder). An object is the file <dir>/<className>/<id>
 // (tab-separated lines: "updatedAt time", then "key url" of each value: the game stores only
-// ParseFiles); a ParseFile is <dir>/files/<generated name>. Tasks complete at once.
+// ParseFiles); a ParseFile is <dir>/files/<generated name>. Tasks complete at once; a write
+// that fails faults its task.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -27,16 +28,29 @@ namespace Parse
         /// <summary>
         /// The game chains each task it keeps with ContinueWith (run on the thread pool, as in Unity)
         /// and polls it from later frames. Frames here take no wall time, so the next frame waits
-        /// (at most 2 s) for that continuation, as a real frame's length would let it finish.
+        /// (at most 2 s) until the pool has run at least one more item and then stays idle for 10 ms,
+        /// as a real frame's length would let the continuations finish. A task asked for on the pool
+        /// (inside such a continuation) is covered by the wait that the first task posted.
         /// </summary>
         internal static T AwaitContinuation<T>(T task)
         {
+            if (Thread.CurrentThread.IsThreadPoolThread)
+            {
+                return task;
+            }
             long done = ThreadPool.CompletedWorkItemCount + ThreadPool.PendingWorkItemCount + 1;
             Prime31.Prime31Reports.Post(() =>
             {
                 Stopwatch watch = Stopwatch.StartNew();
-                while (ThreadPool.CompletedWorkItemCount < done && watch.ElapsedMilliseconds < 2000)
+                Stopwatch idle = Stopwatch.StartNew();
+                long seen = -1;
+                while (watch.ElapsedMilliseconds < 2000 && (seen < done || idle.ElapsedMilliseconds < 10))
                 {
+                    if (ThreadPool.CompletedWorkItemCount != seen || ThreadPool.PendingWorkItemCount > 0)
+                    {
+                        seen = ThreadPool.CompletedWorkItemCount;
+                        idle.Restart();
+                    }
                     Thread.Sleep(1);
                 }
             });
@@ -86,8 +100,16 @@ namespace Parse
             {
                 lines.Add(pair.Key + "\t" + ((ParseFile)pair.Value).Url);
             }
-            Directory.CreateDirectory(Path.Combine(Folder, m_className));
-            File.WriteAllLines(PathOf(m_className, ObjectId), lines);
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(Folder, m_className));
+                File.WriteAllLines(PathOf(m_className, ObjectId), lines);
+            }
+            catch (IOException e)
+            {
+                // A store that cannot be written fails the task, as a failed request does.
+                return AwaitContinuation(Task.FromException(e));
+            }
             return AwaitContinuation(Task.CompletedTask);
         }
 
@@ -163,11 +185,18 @@ namespace Parse
         public Task SaveAsync()
         {
             string folder = Path.Combine(ParseObject.Folder, "files");
-            Directory.CreateDirectory(folder);
             string path = Path.Combine(folder, Guid.NewGuid().ToString("N") + "-" + m_name);
-            File.WriteAllBytes(path, m_data);
+            try
+            {
+                Directory.CreateDirectory(folder);
+                File.WriteAllBytes(path, m_data);
+            }
+            catch (IOException e)
+            {
+                return ParseObject.AwaitContinuation(Task.FromException(e));
+            }
             Url = new Uri(path);
-            return Task.CompletedTask;
+            return ParseObject.AwaitContinuation(Task.CompletedTask);
         }
 
         public Uri Url { get; private set; }

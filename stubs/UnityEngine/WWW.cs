@@ -1,5 +1,5 @@
 // Stands in for Unity's WWW: reads file:// addresses at once (a coroutine yielding it goes on in the next
-// frame); there is no network, so any other address gives no text.
+// frame); there is no network, so any other address, or a missing file, gives no text and an error.
 using System;
 using System.IO;
 
@@ -11,8 +11,11 @@ namespace UnityEngine
         {
             string path = url.StartsWith("file://") ? new Uri(url).LocalPath : null;
             text = path != null && File.Exists(path) ? File.ReadAllText(path) : "";
+            error = path != null && File.Exists(path) ? null : "Cannot read " + url;
         }
 
         public string text { get; private set; }
+
+        public string error { get; private set; }
     }
 }
