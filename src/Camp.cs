@@ -346,13 +346,12 @@ public class Camp : MonoBehaviour
         Ekho.PlayMusic((Random.Range(0.0f,1.0f) > 0.5f)? soundSpecific.m_campNightBGM1 : soundSpecific.m_campNightBGM2);
     }
     /// <summary>
-    /// Uses the live clock, not the forced-night flag. After a plot in a forced-night section this
-    /// can therefore play day music.
+    /// Uses the live clock, except in a forced-night section, which always gets night music.
     /// </summary>
     private void PlayRandomBGM(){
         System.DateTime now = System.DateTime.Now;
         SoundSpecific soundSpecific = Hermes.GetSoundSpecific();
-        if(now.Hour < 6 || now.Hour >= 18){
+        if(m_lastPlayedSectionData.m_forceNightTime || now.Hour < 6 || now.Hour >= 18){
             Ekho.PlayMusic((Random.Range(0.0f,1.0f) > 0.5f)? soundSpecific.m_campNightBGM1 : soundSpecific.m_campNightBGM2);
         }else{
             Ekho.PlayMusic((Random.Range(0.0f,1.0f) > 0.5f)? soundSpecific.m_campDayBGM1 : soundSpecific.m_campDayBGM2);
@@ -434,7 +433,7 @@ public class Camp : MonoBehaviour
     }
     public void OpenUI(NPCData.ActType actType){
         // Only one action can be open at a time, and a second request while one is open is
-        // dropped. SysConfig sets the act but never resets it, which leaves taps blocked.
+        // dropped. SysConfig opens nothing here, so it ends at once.
         if(m_currentAct == NPCData.ActType.None){
             m_currentAct = actType;
             switch(actType){
@@ -467,6 +466,7 @@ public class Camp : MonoBehaviour
                 m_jukebox.Show(OnNPCActionEnd);
                 break;
             case NPCData.ActType.SysConfig:
+                OnNPCActionEnd();
                 break;
             case NPCData.ActType.EnterArena: 
                 HideAllNPCTag();

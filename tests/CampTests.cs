@@ -72,6 +72,9 @@ public class CampTests
         Assert.Contains("TradeBody(Clone)", locked);
         Assert.DoesNotContain("Nice night for a walk.", locked);
         Assert.Contains("Nice night for a walk.", output.Substring(output.LastIndexOf("> show")));
+
+        // The system config action opens no panel, so it leaves the camp answering taps.
+        Assert.Contains("Nice night for a walk.", Play.Run(Enter + "send Camp OpenUI 7\ntap NPC3\nwait 1\nshow\nquit\n", Save(1, 1, 0, 2)));
     }
 
     [Fact]
