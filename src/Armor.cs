@@ -88,9 +88,8 @@ public class Armor : Equipment {
 				resultName = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Equipment, lang, AdditionID() + "_Name");
 			} else {
 
-				// Word order follows GameDef.UsingLanguage, not lang. TW puts the addition name
-				// first with no space.
-				if(GameDef.UsingLanguage == GameDef.Language.TW) {
+				// Word order follows lang. TW puts the addition name first with no space.
+				if(lang == GameDef.Language.TW) {
 					resultName = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Addition, lang, AdditionID() + "_Name") + Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Equipment, lang, EqID() + "_Name");
 				} else {
 					resultName = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Equipment, lang, EqID() + "_Name") + " " + Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Addition, lang, AdditionID() + "_Name");

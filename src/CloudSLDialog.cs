@@ -147,10 +147,12 @@ public class CloudSLDialog : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This does not check m_enableOperation before opening the loading dialog.
+	/// Like the other buttons, this does nothing while the dialog is collapsed.
 	/// </summary>
 	void OnLoadBtn(){
 
+		if(!m_enableOperation)
+			return;
 		Collapse();//Collapse current dialog
 		
 		GameObject cloudLoadingDialog = Instantiate(Resources.Load(ResourcePath.SharePrefabPath + "CloudLoadingDialog")) as GameObject;

@@ -20,8 +20,8 @@ public class FPS : MonoBehaviour {
 			// FPS Counter
 			_m_timeleft -= Time.deltaTime;
 			// Adds each frame's instant rate scaled by timeScale, so the figure drops while the
-			// game is slowed and reads 0 while it is paused.
-			_m_accum += Time.timeScale / Time.deltaTime;
+			// game is slowed; a paused frame (no delta time) adds 0.
+			_m_accum += (Time.deltaTime > 0f) ? Time.timeScale / Time.deltaTime : 0f;
 			++_m_frames;
 	
 			if( _m_timeleft <= 0 ) {

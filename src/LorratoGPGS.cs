@@ -203,9 +203,13 @@ public static class LorratoGPGS {
 	{
 		Console.Out( "loadScoresFailedEvent. leaderboardId: " + leaderboardId + ", error: " + error );
 
-		// A failed rank request clears the flag and invokes no delegate.
+		// A failed rank request clears the flag and reports "--", the rank when none is available.
 		if (m_isGettingPlayerRank) {
 			m_isGettingPlayerRank = false;
+			if( m_getRankResultDelegate != null ) {
+				m_getRankResultDelegate("--");
+				m_getRankResultDelegate = null;
+			}
 			return;
 		}
 

@@ -218,9 +218,10 @@ public class Notify : MonoBehaviour
     {
         if (m_workingBlockObject != null)
         {
-            // The static reference is not cleared here. A later ShowWorkingBlocker still works
-            // because Unity's overloaded == treats a destroyed object as null.
+            // Destroy waits for the end of the frame, so the reference is cleared now: a
+            // ShowWorkingBlocker in the same frame makes a new blocker.
             Destroy(m_workingBlockObject);
+            m_workingBlockObject = null;
         }
     }
 }

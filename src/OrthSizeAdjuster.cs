@@ -19,9 +19,9 @@ public class OrthSizeAdjuster : MonoBehaviour {
 		float wantedVerticalSize = 320.0f;
 		float multiplier = 1.0f;
 		float widthHeightRatio = (float)Screen.width/(float)Screen.height;
-		// On narrow screens the multiplier is always floored. A height under 320 then gives 0 and
-		// divides by zero below.
-		if(widthHeightRatio<1.5f){
+		// On narrow screens the multiplier is always floored; a height of 320 or less keeps 1, as
+		// on wide screens.
+		if(widthHeightRatio<1.5f && Screen.height > 320){
 			multiplier = Screen.height/320.0f;
 			multiplier = Mathf.Floor(multiplier);
 		}else if(Screen.height <= 320){

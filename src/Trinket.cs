@@ -83,7 +83,7 @@ public class Trinket : Equipment {
 
 				// TW joins the addition name then the base name without a space. Other languages
 				// put the base name first, separated by a space.
-				if(GameDef.UsingLanguage == GameDef.Language.TW) {
+				if(lang == GameDef.Language.TW) {
 					resultName = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Addition, lang, AdditionID() + "_Name") + Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Equipment, lang, EqID() + "_Name");
 				} else {
 					resultName = Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Equipment, lang, EqID() + "_Name") + " " + Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Addition, lang, AdditionID() + "_Name");

@@ -14,9 +14,8 @@ public class UICombatItemButton : MonoBehaviour {
 	
 	public void SetCD(float cd)
 	{
-		// The property name here is "_CutOff", but SetCombatItem uses "_Cutoff"; shader property
-		// names are case-sensitive.
-		m_cdMask.GetComponent<Renderer>().material.SetFloat("_CutOff", cd);
+		// The same property as in SetCombatItem; shader property names are case-sensitive.
+		m_cdMask.GetComponent<Renderer>().material.SetFloat("_Cutoff", cd);
 	}
 
 	public void SetCombatItem(CombatItem combatItem)

@@ -108,7 +108,7 @@ public class UIMapChapter : MonoBehaviour
 			if(m_stRef.m_hasSwitchToInstanceMode)
 			{
 				SaveRecord record = st.GetRecord(m_lineType, m_chapterNum, i);
-				int score = RecordHelper.CalculateScore(record, sectionData.AdvanceStandardClearTime());
+				int score = RecordHelper.CalculateScore(record, (sectionData != null) ? sectionData.AdvanceStandardClearTime() : 0);
 				int rank = RecordHelper.CalculateRank(score);
 				
 				m_sectionNodes[i].Initial(onSectionNodeSelectDelegate, 

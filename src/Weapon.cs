@@ -78,7 +78,7 @@ public class Weapon : Equipment {
 		}
 
 		// Same word order rule as Armor: TW puts the addition name first with no space.
-		if(GameDef.UsingLanguage == GameDef.Language.TW) {
+		if(lang == GameDef.Language.TW) {
 			return Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Addition, lang, AdditionID() + "_Name") + Hermes.GetLocalizedString(Hermes.LocalizedStringCatType.Equipment, lang, EqID() + "_Name");
 		}
 

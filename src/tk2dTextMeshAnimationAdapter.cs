@@ -20,8 +20,8 @@ public class tk2dTextMeshAnimationAdapter : MonoBehaviour {
 	
 	void FixedUpdate () {
 		
-		// Only color is compared, so a change in color2 alone is not applied.
-		if(text.color != color){
+		// A change in either colour is applied.
+		if(text != null && (text.color != color || text.color2 != color2)){
 			text.color = color;
 			text.color2 = color2;
 			text.Commit();
