@@ -201,9 +201,9 @@ public class LorratoParse : MonoBehaviour {
 	}
 
 	IEnumerator DownloadFromUrl(Uri Url) {
+		ParseObject saveObj = m_saveObj;
 		WWW request = new WWW(Url.AbsoluteUri);
 		// Yielding a WWW suspends the coroutine until the download finishes.
-		ParseObject saveObj = m_saveObj;
 		yield return request; // Wait till the download is done
 		
 		// A failed download keeps both the local save and the backup.

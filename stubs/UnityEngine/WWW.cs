@@ -10,8 +10,9 @@ namespace UnityEngine
         public WWW(string url)
         {
             string path = url.StartsWith("file://") ? new Uri(url).LocalPath : null;
-            text = path != null && File.Exists(path) ? File.ReadAllText(path) : "";
-            error = path != null && File.Exists(path) ? null : "Cannot read " + url;
+            bool readable = path != null && File.Exists(path);
+            text = readable ? File.ReadAllText(path) : "";
+            error = readable ? null : "Cannot read " + url;
         }
 
         public string text { get; private set; }
